@@ -1,0 +1,32 @@
+using System;
+using System.Collections;
+using UnityEngine;
+
+[Serializable]
+public class Borrar2 : MonoBehaviour
+{
+	public virtual IEnumerator Start()
+	{
+		yield return new WaitForSeconds(1.0E+1f);
+		animation.Play();
+	}
+
+	public virtual void Update()
+	{
+	}
+
+	public virtual void sonido(AudioClip clip)
+	{
+		audio.clip = clip;
+		audio.Play();
+	}
+
+	public virtual void sonidoBackground()
+	{
+		GameObject.Find("Main Camera").audio.Play();
+	}
+
+	public virtual void Main()
+	{
+	}
+}
