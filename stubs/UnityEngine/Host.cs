@@ -50,6 +50,9 @@ namespace UnityEngine
 			Application.Clear(level);
 			AudioSource.playedAtPoint.Clear(); Handheld.vibrations = 0;
 			Random.seed = 1;
+			global::AdvertisementHandler.enabled = global::AdvertisementHandler.shown = global::StartAppHandler.initialized = false;
+			global::StartAppHandler.interstitials = global::ShareHandler.shares = 0;
+			global::GoogleAnalytics.instance = null;
 		}
 
 		/// <summary>Takes an object out of the scene: it stays as a prefab that Instantiate copies.</summary>
