@@ -5,7 +5,7 @@ using Xunit;
 public class MenuTests
 {
 	// The menu's camera with its scripts, the settings buttons and the map's limits.
-	static GameObject Menu()
+	internal static GameObject Menu()
 	{
 		GameObject camara = Escena.Nueva("Presentacion");
 		camara.AddComponent<Animation>();
