@@ -93,11 +93,14 @@ namespace UnityEngine
 			return new RaycastHit2D { collider = mejor };
 		}
 
-		/// <summary>One physics step: bodies move by their velocity, and colliders that start to overlap get their messages.</summary>
+		/// <summary>One physics step: gravity pulls the bodies, they move by their velocity, and colliders that start to overlap get their messages.</summary>
 		internal static void Paso(HashSet<Tuple<Collider2D, Collider2D>> contactos)
 		{
 			foreach (Rigidbody2D rb in Host.Todos<Rigidbody2D>())
-				if (rb.gameObject.activeInHierarchy) rb.transform.Translate(rb.velocity * Time.deltaTime);
+				if (rb.gameObject.activeInHierarchy) {
+					rb.velocity.y -= 9.81f * rb.gravityScale * Time.deltaTime;
+					rb.transform.Translate(rb.velocity * Time.deltaTime);
+				}
 			CircleCollider2D[] todos = Activos().ToArray();
 			HashSet<Tuple<Collider2D, Collider2D>> ahora = new HashSet<Tuple<Collider2D, Collider2D>>();
 			for (int i = 0; i < todos.Length; i++)

@@ -303,7 +303,7 @@ namespace UnityEngine
 				if (go.transform.parent == null && !go.conservar) Destruir(go);
 			invocaciones.Clear();
 			contactos.Clear();
-			Application.Cargado(nombre);
+			Application.loadedLevelName = nombre;
 			jugando = false;
 			if (onLevelLoaded != null) onLevelLoaded(nombre);
 		}

@@ -88,7 +88,7 @@ namespace UnityEngine
 	public static class Application
 	{
 		public static string loadedLevelName = "";
-		public static int loadedLevel = -1;
+		public static int loadedLevel { get { return Host.scenes.IndexOf(loadedLevelName); } }
 		/// <summary>The URLs opened, and whether the game quit.</summary>
 		public static List<string> openedURLs = new List<string>();
 		public static bool quit;
@@ -98,17 +98,12 @@ namespace UnityEngine
 		public static void OpenURL(string url) { openedURLs.Add(url); }
 		public static void Quit() { quit = true; }
 
-		internal static void Cargado(string nombre)
-		{
-			loadedLevelName = nombre;
-			loadedLevel = Host.scenes.IndexOf(nombre);
-		}
 
 		internal static void Clear(string nivel)
 		{
 			openedURLs.Clear();
 			quit = false;
-			Cargado(nivel);
+			loadedLevelName = nivel;
 		}
 	}
 

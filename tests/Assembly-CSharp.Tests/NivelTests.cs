@@ -1,0 +1,68 @@
+using UnityEngine;
+using Xunit;
+
+// Jobs 9 and 10: a level's setup; running and jumping.
+public class NivelTests
+{
+	[Fact]
+	public void LasOpcionesDelNivelPreparanTerrenoClimaEnemigosYPuntajes()
+	{
+		GameObject camara = Escena.Nueva("Level_2");
+		Host.scenes.AddRange(new[] { "Presentacion", "Level_1", "Level_2" });
+		camara.AddComponent<ControlCielo>();
+		GameObject opciones = Escena.Obj("opciones", typeof(OpcionesNivel));
+		OpcionesNivel o = opciones.GetComponent<OpcionesNivel>();
+		o.terreno = new Texture2D();
+		o.nombrePantalla = "the city";
+		o.mostrarNombre = o.nieve = o.tormentaLluvia = true;
+		o.colorInicio = Color.red;
+		o.colorFinal = Color.black;
+		o.enemigos = new GameObject[1];
+		o.gunAmmo = 12;
+		o.puntajeUnaEstrella = 500;
+		o.cantidadBloques = 3;
+		o.medidaBloque = 200;
+		o.pozos = true;
+		o.musicaPantalla = new AudioClip();
+		foreach (string nombre in new[] { "nieve", "storm", "niebla", "rain" }) Escena.Obj(nombre);
+		Escena.Obj("NombreEscenario", typeof(GUIText), typeof(Animation), typeof(NombreEscenario));
+		Escena.Obj("Personaje", typeof(AudioSource));
+		Escena.Obj("ObjetosPantalla");
+		Escena.Obj("MainController", typeof(Spawn), typeof(Itinerario), typeof(MainController));
+		GameObject suelo = Escena.Obj("Foreground", typeof(ControladorBloques));
+		GameObject bloque = Escena.Hijo(suelo, "Bloque");
+		foreach (string parte in new[] { "Ground", "Limite", "Terreno", "Tierra" }) Escena.Hijo(bloque, parte, typeof(Renderer));
+		Escena.Hijo(bloque, "Pozo", typeof(SpriteRenderer)).GetComponent<SpriteRenderer>().sprite = new Sprite();
+		foreach (string parte in new[] { "Fin", "Plataforma", "cp1" }) Escena.Hijo(suelo, parte);
+		Itinerario.vida = 10;
+		Host.Frame();
+
+		Assert.Same(o.terreno, Escena.De<Renderer>("Terreno").material.mainTexture);
+		Assert.NotNull(GameObject.Find("nieve"));
+		Assert.NotNull(GameObject.Find("storm"));
+		Assert.Null(GameObject.Find("niebla"));
+		Assert.Equal("the city", Escena.De<GUIText>("NombreEscenario").text);
+		Assert.Equal(new[] { "" }, Escena.De<Animation>("NombreEscenario").played);
+		Assert.Same(o.enemigos, Escena.De<Spawn>("MainController").enemigos);
+		Assert.Equal(4, Escena.De<Spawn>("MainController").rangoDeRepeticion);
+		Assert.Same(o.musicaPantalla, Escena.De<AudioSource>("Personaje").clip);
+		Assert.Equal(12, WeaponSwitch.gunAmmo);
+		Assert.Equal(500, Escena.De<Itinerario>("MainController").puntajeUnaEstrella);
+		Assert.Equal(1, camara.camera.backgroundColor.r, 2);
+		Assert.Equal(100, Itinerario.vida);
+		Assert.Equal(2, PlayerPrefs.GetInt("ultimo_nivel"));
+		Assert.Equal("ObjetosPantalla", GameObject.Find("ObjetosPantalla").tag);
+
+		Assert.Equal(3, suelo.transform.childCount - 3);
+		Assert.Equal(400, suelo.transform.FindChild("Fin").localPosition.x);
+		Assert.Equal(400, suelo.transform.FindChild("Plataforma").localScale.x);
+		Assert.Equal(250, suelo.transform.FindChild("cp1").localPosition.x);
+		Assert.Equal(199, bloque.transform.FindChild("Ground").localScale.x);
+		Assert.True(bloque.transform.FindChild("Pozo").renderer.enabled);
+
+		Assert.Null(GameObject.Find("rain"));
+		Host.Wait(20.1f);
+		Assert.NotNull(GameObject.Find("rain"));
+		Assert.Equal(0.8f, camara.camera.backgroundColor.r, 2);
+	}
+}
