@@ -65,4 +65,71 @@ public class NivelTests
 		Assert.NotNull(GameObject.Find("rain"));
 		Assert.Equal(0.8f, camara.camera.backgroundColor.r, 2);
 	}
+
+	[Fact]
+	public void ElPersonajeCorreAceleraYSaltaSoloDesdeElSuelo()
+	{
+		GameObject camara = Nivel.Nuevo();
+		Nivel.Suelo();
+		AnimatorPersonaje animado = Escena.De<AnimatorPersonaje>("PersonajeAnimado");
+		animado.aceleracion = 1;
+		animado.velocidadMaxima = 5;
+		animado.alturaSalto = 30;
+		GameObject fondo = Escena.Obj("fondo", typeof(Background));
+		fondo.GetComponent<Background>().velocidad = 1;
+		Escena.Hijo(fondo, "sprite", typeof(SpriteRenderer)).GetComponent<SpriteRenderer>().sprite = new Sprite();
+		Host.Frame();
+		Assert.Equal(3, fondo.transform.childCount);
+		Assert.Equal(0, Escena.De<ControladorCamara>("Main Camera").velocidadCamara);
+
+		camara.SendMessage("autorizarEnemigos");
+		Host.Wait(1);
+		Assert.True(Spawn.crear);
+		Assert.Equal(20.689f, GameObject.Find("GUI").transform.position.y, 3);
+		Assert.Equal(5, camara.GetComponent<ControladorCamara>().velocidadCamara);
+		Assert.True(camara.transform.position.x > 3);
+		Assert.True(fondo.transform.position.x > 3);
+		Assert.Equal(-7, GameObject.Find("Personaje").transform.localPosition.x, 0);
+
+		Escena.Tocar(GameObject.Find("botonSaltar"), TouchPhase.Began);
+		Host.Wait(0.1f);
+		Assert.Equal(30, GameObject.Find("Personaje").rigidbody2D.velocity.y);
+		Host.Wait(0.5f);
+		Escena.Tecla(KeyCode.Space);
+		Host.Wait(0.1f);
+		Assert.Equal(30, GameObject.Find("Personaje").rigidbody2D.velocity.y);
+		Assert.True(camara.camera.orthographicSize > 9);
+	}
+
+	[Fact]
+	public void ConstructorYEstructuraMuestranLoQueSeAlcanzaYDestructorApagaLoPasado()
+	{
+		GameObject camara = Nivel.Nuevo();
+		GameObject item = Escena.Obj("caja");
+		item.tag = "Item";
+		item.transform.position = new Vector3(30, 0, 0);
+		GameObject objeto = Escena.Hijo(item, "Objeto", typeof(CircleCollider2D), typeof(Objetos));
+		objeto.tag = "Objeto";
+		objeto.transform.localPosition = Vector3.zero;
+		GameObject constructor = Escena.Hijo(camara, "Constructor", typeof(Constructor));
+		constructor.transform.localPosition = new Vector3(20, 0, 0);
+		GameObject estructura = Escena.Obj("estructura", typeof(ControladorEstructura));
+		GameObject piso = Escena.Hijo(estructura, "piso");
+		piso.transform.position = new Vector3(40, 0, 0);
+		Escena.Tocable("Destructor", -30, 0, typeof(Destructor)).GetComponent<CircleCollider2D>().isTrigger = true;
+		Host.Frame();
+		camara.GetComponent<ControladorCamara>().moverse = true;
+		Host.Frame();
+		Assert.False(objeto.activeSelf);
+		Assert.False(piso.activeSelf);
+
+		camara.transform.position = new Vector3(25, 0, 0);
+		Host.Frame();
+		Assert.True(objeto.activeSelf);
+		Assert.True(piso.activeSelf);
+
+		item.transform.position = new Vector3(-30, 0, 0);
+		Host.Frame();
+		Assert.False(item.activeSelf);
+	}
 }
