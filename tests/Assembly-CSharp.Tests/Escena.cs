@@ -21,7 +21,10 @@ static class Escena
 	public static GameObject Hijo(GameObject padre, string nombre, params Type[] tipos)
 	{
 		GameObject go = new GameObject(nombre);
-		if (padre != null) go.transform.parent = padre.transform;
+		if (padre != null) {
+			go.transform.parent = padre.transform;
+			go.transform.localPosition = Vector3.zero;
+		}
 		foreach (Type t in tipos) go.AddComponent(t);
 		return go;
 	}

@@ -110,7 +110,6 @@ public class NivelTests
 		item.transform.position = new Vector3(30, 0, 0);
 		GameObject objeto = Escena.Hijo(item, "Objeto", typeof(CircleCollider2D), typeof(Objetos));
 		objeto.tag = "Objeto";
-		objeto.transform.localPosition = Vector3.zero;
 		GameObject constructor = Escena.Hijo(camara, "Constructor", typeof(Constructor));
 		constructor.transform.localPosition = new Vector3(20, 0, 0);
 		GameObject estructura = Escena.Obj("estructura", typeof(ControladorEstructura));
