@@ -1,42 +1,39 @@
 using UnityEngine;
 using Xunit;
 
+// Job 12: shooting with the gun and the machine gun, by touch and by mouse.
 public class DisparosTests
 {
-	static GameObject Zombie(float x)
+	static T Arma<T>(string arma, int balas) where T : Component
 	{
-		GameObject zombie = Escena.Tocable("Zombie", x, 0, typeof(Enemigo));
-		zombie.tag = "Enemigo";
-		zombie.GetComponent<Enemigo>().scoreGanado = 100;
-		Escena.Hijo(Escena.Hijo(zombie, "Otros"), "sombra", typeof(SpriteRenderer));
-		Escena.Hijo(Escena.Hijo(zombie, "Partes"), "brazo", typeof(Rigidbody2D));
-		return zombie;
-	}
-
-	static void Arma(string arma, int balas)
-	{
-		Escena.Boton("botonSaltar", 0.05f, 0.05f);
-		Escena.Boton("botonPausa", 0.95f, 0.95f);
-		Escena.Boton("botonWeapons", 0.95f, 0.05f);
-		GameObject main = Escena.Obj("MainController", typeof(Disparar));
-		main.GetComponent<Disparar>().agujeroBala = Escena.Prefab("agujero", typeof(Animation), typeof(SpriteRenderer));
+		Nivel.Nuevo();
+		T disparar = GameObject.Find("MainController").AddComponent<T>();
+		GameObject agujero = Escena.Prefab("agujero", typeof(Animation), typeof(SpriteRenderer));
+		typeof(T).GetField("agujeroBala").SetValue(disparar, agujero);
+		typeof(T).GetField("explosion").SetValue(disparar, Escena.Prefab("explosion"));
+		typeof(T).GetField("sinBalas").SetValue(disparar, new AudioClip());
+		PlayerPrefs.SetInt("sonidos", 1);
 		WeaponSwitch.current = arma;
-		WeaponSwitch.gunAmmo = balas;
-		Score.score = 0;
-		Itinerario.enemigosMatados = 0;
+		WeaponSwitch.gunAmmo = WeaponSwitch.machineGunAmmo = balas;
+		Itinerario.enemigosMatados = Bonus.contador = 0;
+		return disparar;
 	}
 
 	[Fact]
 	public void UnDisparoMataAlZombieSumaSuScoreYCuentaLaMuerte()
 	{
-		Escena.Nueva("Level_1");
-		Arma("gun", 5);
-		GameObject zombie = Zombie(3);
+		Arma<Disparar>("gun", 5);
+		GameObject zombie = ZombiesTests.Zombie("Zombie", 3, 0);
+		zombie.GetComponent<Enemigo>().scoreGanado = 100;
+		Host.Frame();
+		Escena.Tocar(GameObject.Find("botonPausa"), TouchPhase.Began);
+		Assert.Equal(5, WeaponSwitch.gunAmmo);
 		Escena.Tocar(zombie, TouchPhase.Began);
 
 		Assert.False(zombie.GetComponent<Enemigo>().vivo);
 		Assert.Equal(100, Score.score);
 		Assert.Equal(1, Itinerario.enemigosMatados);
+		Assert.Equal(1, Bonus.contador);
 		Assert.Equal(4, WeaponSwitch.gunAmmo);
 		Assert.NotEqual(Vector2.zero, zombie.transform.FindChild("Partes").FindChild("brazo").rigidbody2D.velocity);
 
@@ -44,5 +41,51 @@ public class DisparosTests
 		Assert.Equal(100, Score.score);
 		Host.Wait(2.1f);
 		Assert.Null(GameObject.Find("Zombie"));
+	}
+
+	[Fact]
+	public void LaAmetralladoraNecesitaDosDisparosParaUnZombieGrande()
+	{
+		Arma<Disparar2>("machine gun", 3);
+		GameObject modelo = Host.Prefab(ZombiesTests.Zombie("Zombie", 3, 0));
+		Host.Frame();
+		GameObject zombie = (GameObject)Object.Instantiate(modelo);
+		zombie.transform.localScale = zombie.transform.localScale * 2;
+		Host.Frame();
+		Escena.Clic(zombie);
+		Assert.True(zombie.GetComponent<Enemigo>().vivo);
+		Escena.Clic(zombie);
+		Assert.False(zombie.GetComponent<Enemigo>().vivo);
+		Assert.Equal(1, WeaponSwitch.machineGunAmmo);
+	}
+
+	[Fact]
+	public void LosObjetosExplotanOSePrendenFuegoYSinBalasSuenaVacio()
+	{
+		Arma<Disparar2>("gun", 12);
+		Escena.Obj("fondoBlanco").tag = "PantallaEnemigos";
+		GameObject tanque = Escena.Tocable("Objeto", 3, 0, typeof(Animation), typeof(ObjetoExplotable));
+		tanque.tag = "ObjetoExplotable";
+		tanque.GetComponent<ObjetoExplotable>().potenciaY = 100;
+		GameObject pedazo = Escena.Hijo(tanque, "ObjetoExplotable", typeof(Rigidbody2D), typeof(Animation), typeof(CircleCollider2D));
+		pedazo.transform.localPosition = new Vector3(0, 0, 1);
+		GameObject auto = Escena.Tocable("auto", -3, 0, typeof(Objetos));
+		auto.tag = "Objeto";
+		GameObject fuego = Escena.Hijo(auto, "Fuego", typeof(ParticleSystem));
+		Host.Frame();
+
+		Escena.Clic(tanque);
+		Assert.NotEqual(Vector2.zero, pedazo.rigidbody2D.velocity);
+		Assert.Contains("parpadeo-explotacion", tanque.animation.played);
+		for (int i = 0; i < 10; i++) Escena.Clic(auto);
+		Assert.False(fuego.particleSystem.isPlaying);
+		Escena.Clic(auto);
+		Assert.True(fuego.particleSystem.isPlaying);
+		Assert.Equal(0, WeaponSwitch.gunAmmo);
+
+		AudioSource.playedAtPoint.Clear();
+		Escena.Clic(Escena.Obj("cielo"));
+		Assert.Single(AudioSource.playedAtPoint);
+		Assert.Equal(0, WeaponSwitch.gunAmmo);
 	}
 }

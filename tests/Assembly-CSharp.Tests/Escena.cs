@@ -72,6 +72,15 @@ static class Escena
 		Tocar(go, TouchPhase.Ended);
 	}
 
+	// A click of the mouse's left button on the object.
+	public static void Clic(GameObject go)
+	{
+		Input.SetMouse(EnPantalla(go), true);
+		Host.Frame();
+		Input.SetMouse(EnPantalla(go), false);
+		Host.Frame();
+	}
+
 	public static void Tecla(KeyCode tecla)
 	{
 		Input.SetKey(tecla, true);
