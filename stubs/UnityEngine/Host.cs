@@ -85,9 +85,9 @@ namespace UnityEngine
 					object r = Llamar(mb, "Start", null, false);
 					if (r is IEnumerator e) Corrutina(mb, e);
 				}
-			foreach (MonoBehaviour mb in Vivos()) Llamar(mb, "FixedUpdate", null, false);
+			foreach (MonoBehaviour mb in Vivos()) if (mb.iniciado) Llamar(mb, "FixedUpdate", null, false);
 			Physics2D.Paso(contactos);
-			foreach (MonoBehaviour mb in Vivos()) Llamar(mb, "Update", null, false);
+			foreach (MonoBehaviour mb in Vivos()) if (mb.iniciado) Llamar(mb, "Update", null, false);
 			Raton();
 
 			foreach (Rutina r in corrutinas.ToArray())

@@ -4,7 +4,7 @@ using Xunit;
 // Job 12: shooting with the gun and the machine gun, by touch and by mouse.
 public class DisparosTests
 {
-	static T Arma<T>(string arma, int balas) where T : Component
+	internal static T Arma<T>(string arma, int balas) where T : Component
 	{
 		Nivel.Nuevo();
 		T disparar = GameObject.Find("MainController").AddComponent<T>();
