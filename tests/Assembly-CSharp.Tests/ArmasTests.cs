@@ -71,3 +71,77 @@ public class ArmasTests
 		Assert.Equal(0, WeaponSwitch.napalmAmmo);
 	}
 }
+
+// Job 14: choosing weapons, their ammo and the low ammo alerts.
+public class WeaponSwitchTests
+{
+	static int Alertas(string texto)
+	{
+		return System.Array.FindAll(GameObject.FindGameObjectsWithTag("Alerta"), a => a.guiText.text == texto).Length;
+	}
+
+	[Fact]
+	public void LaPantallaDeArmasEligeUnaConBalasYAvisaPocaMunicion()
+	{
+		Nivel.Nuevo();
+		GameObject boton = GameObject.Find("botonWeapons");
+		WeaponSwitch ws = boton.AddComponent<WeaponSwitch>();
+		ws.gunImg = new Sprite();
+		ws.napalmImg = new Sprite();
+		Escena.Hijo(boton, "arma", typeof(GUITexture));
+		Escena.Hijo(boton, "tipoArma", typeof(GUIText));
+		Escena.Hijo(boton, "ammoAmount", typeof(GUIText));
+		GameObject pantalla = Escena.Obj("pantalla", typeof(Animation), typeof(PantallaWeapons));
+		pantalla.GetComponent<PantallaWeapons>().fondoSeleccionada = new Sprite();
+		float x = -6;
+		foreach (string caja in new[] { "gunBox", "machineGunBox", "rocketBox", "napalmBox" }) {
+			GameObject c = Escena.Hijo(pantalla, caja, typeof(CircleCollider2D));
+			c.transform.localPosition = new Vector3(x += 3, 0, 0);
+			Escena.Hijo(c, "disabled");
+			Escena.Hijo(c, "ammoAmount", typeof(TextMesh));
+			Escena.Hijo(c, "fondo", typeof(SpriteRenderer));
+		}
+		ws.pantallaWeapons = Host.Prefab(pantalla);
+		GameObject alerta = Escena.Obj("Alerta", typeof(GUIText), typeof(Animation), typeof(EfectoAlerta));
+		alerta.guiText.enabled = false;
+		GameObject contador = Escena.Obj("contadorBalas", typeof(GUIText), typeof(ContadorBalas));
+		contador.GetComponent<ContadorBalas>().prefabLowAmmo = Escena.Prefab("lowAmmo", typeof(Animation), typeof(AudioSource), typeof(ControladorLowAmmo));
+		WeaponSwitch.gunAmmo = 5;
+		WeaponSwitch.napalmAmmo = 2;
+		WeaponSwitch.machineGunAmmo = WeaponSwitch.rocketAmmo = WeaponSwitch.currentAmmo = 0;
+		Host.Frame();
+		Assert.Equal("ammo : 5", boton.transform.FindChild("ammoAmount").guiText.text);
+		Assert.Same(ws.gunImg.texture, boton.transform.FindChild("arma").guiTexture.texture);
+
+		Escena.Tocar(boton, TouchPhase.Began);
+		Host.Frame();
+		GameObject abierta = GameObject.Find("pantallaWeapons");
+		Assert.False(abierta.transform.FindChild("gunBox").FindChild("disabled").gameObject.activeSelf);
+		Assert.True(abierta.transform.FindChild("machineGunBox").FindChild("disabled").gameObject.activeSelf);
+		Assert.Equal("ammo : 2", abierta.transform.FindChild("napalmBox").FindChild("ammoAmount").GetComponent<TextMesh>().text);
+		Assert.Same(ws.pantallaWeapons.GetComponent<PantallaWeapons>().fondoSeleccionada, abierta.transform.FindChild("gunBox").FindChild("fondo").GetComponent<SpriteRenderer>().sprite);
+
+		Escena.Tocar(abierta.transform.FindChild("napalmBox").gameObject, TouchPhase.Began);
+		abierta.SendMessage("pantallaActivada");
+		abierta.SendMessage("pantallaDesactivada");
+		Host.Frame();
+		Assert.Equal("napalm", WeaponSwitch.current);
+		Assert.Equal(1, Time.timeScale);
+		Assert.Null(GameObject.Find("pantallaWeapons"));
+		Assert.Equal(1, Alertas("napalm"));
+		Assert.Same(ws.napalmImg.texture, boton.transform.FindChild("arma").guiTexture.texture);
+
+		WeaponSwitch.napalmAmmo = 0;
+		Host.Wait(0.1f);
+		Assert.Equal("gun", WeaponSwitch.current);
+		WeaponSwitch.gunAmmo = 3;
+		Host.Wait(0.1f);
+		Assert.Equal(1, Alertas("low ammo"));
+		int avisos = 0;
+		foreach (Transform hijo in Camera.main.transform) if (hijo.name == "lowAmmo(Clone)") avisos++;
+		Assert.Equal(1, avisos);
+		Assert.Equal(Color.red, contador.guiText.color);
+		Host.Wait(5);
+		Assert.Equal(0, Alertas("low ammo") + Alertas("napalm"));
+	}
+}
