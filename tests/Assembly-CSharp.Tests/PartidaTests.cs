@@ -69,4 +69,120 @@ public class PartidaTests
 		Host.Wait(1.2f);
 		Assert.Null(GameObject.Find("moneda"));
 	}
+
+	[Fact]
+	public void OchoMuertesSeguidasDanUnBonusQueSumaAlScore()
+	{
+		DisparosTests.Arma<Disparar>("gun", 20);
+		Bonus bonus = GameObject.Find("MainController").AddComponent<Bonus>();
+		bonus.puntajeBonus = 10;
+		GameObject prefab = Escena.Obj("bonus", typeof(Animation), typeof(AudioSource), typeof(ControladorBonus));
+		foreach (string texto in new[] { "palabraBonus", "textoBonus", "textoCantidadPuntosBonus" }) Escena.Hijo(prefab, texto, typeof(TextMesh));
+		bonus.prefabBonus = Host.Prefab(prefab);
+		for (int i = 0; i < 8; i++) ZombiesTests.Zombie("zombie" + i, i * 2 - 8, -3);
+		Host.Frame();
+		for (int i = 0; i < 8; i++) Escena.Tocar(GameObject.Find("zombie" + i), TouchPhase.Began);
+		Host.Frame();
+
+		GameObject creado = GameObject.Find("bonus(Clone)");
+		Assert.Equal("Bonus x1", creado.transform.FindChild("textoBonus").GetComponent<TextMesh>().text);
+		Assert.Equal("+80", creado.transform.FindChild("textoCantidadPuntosBonus").GetComponent<TextMesh>().text);
+		Assert.Contains(creado.transform.FindChild("palabraBonus").GetComponent<TextMesh>().text, new[] { "cool", "nice", "super" });
+		Assert.Equal(80, Score.score);
+		Assert.Equal(2, Bonus.repeticion);
+		Assert.Equal(0, Bonus.contador);
+		Host.Frame();
+		Assert.Single(Camera.main.GetComponentsInChildren(typeof(ControladorBonus)));
+	}
+
+	// The lose screen as the character creates it.
+	static GameObject PantallaPerder()
+	{
+		GameObject pantalla = Escena.Obj("PantallaPerder", typeof(Animation), typeof(ControladorPantallaPerder));
+		Escena.Hijo(pantalla, "textoPantallaPerder", typeof(TextMesh));
+		GameObject botones = Escena.Hijo(pantalla, "Botones");
+		Escena.Hijo(botones, "botonRetry", typeof(CircleCollider2D), typeof(Renderer)).transform.localPosition = new Vector3(-2, 0, -1);
+		Escena.Hijo(botones, "botonQuit", typeof(CircleCollider2D), typeof(Renderer)).transform.localPosition = new Vector3(2, 0, -1);
+		Escena.Hijo(pantalla, "again", typeof(CircleCollider2D)).transform.localPosition = new Vector3(0, 2, -1);
+		return Host.Prefab(pantalla);
+	}
+
+	[Fact]
+	public void AlCaerSePierdeUnaVidaYAgainVuelveAlUltimoCheckpoint()
+	{
+		Nivel.Nuevo();
+		Personaje.GetComponent<Personaje>().pantallaPerder = PantallaPerder();
+		foreach (string fondo in new[] { "FondoCercano", "FondoLejano", "FondoIntermedio" }) Escena.Obj(fondo);
+		GameObject aviso = Escena.Obj("textoCheck");
+		Escena.Hijo(aviso, "texto", typeof(Checkpoint));
+		GameObject checkpoint = Escena.Tocable("checkpoint", 20, 0, typeof(CheckPoint));
+		checkpoint.GetComponent<CheckPoint>().textoCheck = Host.Prefab(aviso);
+		GameObject plataforma = Escena.Tocable("Plataforma", 30, 0);
+		Host.Frame();
+		Score.score = 300;
+		WeaponSwitch.gunAmmo = 12;
+		Tocar(checkpoint);
+		Host.Frame();
+		Assert.Same(Camera.main.transform, GameObject.Find("textoCheck(Clone)").transform.parent);
+
+		Score.score = 500;
+		WeaponSwitch.gunAmmo = 4;
+		Tocar(plataforma);
+		Host.Wait(0.2f);
+		Assert.Equal(2, Itinerario.cantidadVidas);
+		GameObject pantalla = GameObject.Find("PantallaPerder(Clone)");
+		Assert.Equal("you have fallen", pantalla.transform.FindChild("textoPantallaPerder").GetComponent<TextMesh>().text);
+		Escena.Tocar(GameObject.Find("again"), TouchPhase.Began);
+		pantalla.SendMessage("setearTiempoNormal");
+		Host.Frame();
+		Assert.Null(GameObject.Find("PantallaPerder(Clone)"));
+		Assert.Equal(300, Score.score);
+		Assert.Equal(12, WeaponSwitch.gunAmmo);
+		Assert.Equal(1, Time.timeScale);
+		Assert.Equal("correr", Escena.De<Animator>("PersonajeAnimado").state);
+
+		Itinerario.cantidadVidas = 1;
+		Host.Wait(1);
+		Alejar(plataforma);
+		Tocar(plataforma);
+		Host.Wait(0.3f);
+		pantalla = GameObject.Find("PantallaPerder(Clone)");
+		Assert.Equal("game over...", pantalla.transform.FindChild("textoPantallaPerder").GetComponent<TextMesh>().text);
+		Assert.Null(GameObject.Find("again"));
+		pantalla.SendMessage("mostrarBotones");
+		Escena.Tocar(GameObject.Find("botonQuit"), TouchPhase.Ended);
+		Assert.Equal("Presentacion", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void ElFuegoQuemaYSalirDePantallaOQuedarseSinVidaMatan()
+	{
+		GameObject camara = Nivel.Nuevo();
+		Personaje.GetComponent<Personaje>().pantallaPerder = PantallaPerder();
+		Escena.Hijo(GameObject.Find("PersonajeAnimado"), "Fuego", typeof(ParticleSystem));
+		Escena.Hijo(GameObject.Find("PersonajeAnimado"), "cuerpo", typeof(Renderer), typeof(FueraDePantalla));
+		Escena.Obj("Filtro");
+		Escena.Tocable("checkpoint", 50, 0, typeof(CheckPoint));
+		GameObject trampa = Escena.Tocable("trampa", 20, 0, typeof(Fuego));
+		trampa.GetComponent<Fuego>().poderAgresion = 30;
+		Host.Frame();
+		Tocar(trampa);
+		Assert.Equal(70, Itinerario.vida);
+		Assert.True(Escena.De<ParticleSystem>("Fuego").isPlaying);
+		Host.Wait(2.1f);
+		Assert.False(Escena.De<ParticleSystem>("Fuego").isPlaying);
+
+		Itinerario.vida = 0;
+		Host.Wait(0.2f);
+		Assert.Equal("you have been killed", GameObject.Find("textoPantallaPerder").GetComponent<TextMesh>().text);
+		Assert.Equal(2, Itinerario.cantidadVidas);
+
+		Object.Destroy(GameObject.Find("PantallaPerder(Clone)"));
+		Time.timeScale = 1;
+		camara.SendMessage("autorizarEnemigos");
+		Personaje.transform.localPosition = new Vector3(-30, 0, 0);
+		Host.Wait(0.2f);
+		Assert.Equal("you got out of the screen", GameObject.Find("textoPantallaPerder").GetComponent<TextMesh>().text);
+		Assert.Equal(1, Itinerario.cantidadVidas);
+	}
 }
