@@ -70,6 +70,9 @@ public class Objetos : MonoBehaviour {
 
     void  OnCollisionEnter2D (Collision2D other){
         if (Itinerario.magia == "megaPersonaje" && other.gameObject.name == "Personaje" && permitido) {
+            permitido = false;
+            lanzarObjeto();
+            StartCoroutine("permitir");
         }
     }
 
