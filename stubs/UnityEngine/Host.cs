@@ -39,12 +39,12 @@ namespace UnityEngine
 		/// <summary>What the scripts printed.</summary>
 		public static IList<object> log { get { return registro; } }
 
-		/// <summary>Empties the scene and everything the stand-in keeps, as a fresh start of the game in a level of that name.</summary>
+		/// <summary>Empties the scene, the build order and everything the stand-in keeps, as a fresh start of the game in a level of that name.</summary>
 		public static void Reset(string level = "")
 		{
 			escena.Clear(); corrutinas.Clear(); invocaciones.Clear(); destrucciones.Clear();
 			contactos.Clear(); visibles.Clear(); registro.Clear();
-			jugando = false; presionado = null; nivelPendiente = null;
+			jugando = false; presionado = null; nivelPendiente = null; scenes.Clear();
 			Time.time = 0; Time.deltaTime = 0; Time.timeScale = 1;
 			Input.Clear(); PlayerPrefs.DeleteAll(); Resources.prefabs.Clear(); Physics2D.ignorados.Clear();
 			Application.Clear(level);
