@@ -171,7 +171,9 @@ public class MapaTests
 	public void ElPopupDeUnNivelSinJugarNoTieneScoreYSeCierra()
 	{
 		GameObject camara = Mapa();
+		Escena.Obj("playerBest", typeof(SpriteRenderer), typeof(PlayerBest)).GetComponent<PlayerBest>().fondoTransparente = new Sprite();
 		Host.Frame();
+		Assert.Same(Escena.De<PlayerBest>("playerBest").fondoTransparente, Escena.De<SpriteRenderer>("playerBest").sprite);
 		camara.GetComponent<ControladorNiveles>().enabled = true;
 		Escena.Tocar(Circulo(2), TouchPhase.Stationary);
 		Assert.Empty(GameObject.FindGameObjectsWithTag("PopUpNiveles"));
