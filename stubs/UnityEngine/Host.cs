@@ -36,6 +36,9 @@ namespace UnityEngine
 		/// <summary>Called after a level loads, with its name, so that the host's part can build its objects.</summary>
 		public static Action<string> onLevelLoaded;
 
+		/// <summary>The scene's objects, in the order they were made.</summary>
+		public static GameObject[] objects { get { return escena.ToArray(); } }
+
 		/// <summary>What the scripts printed.</summary>
 		public static IList<object> log { get { return registro; } }
 
