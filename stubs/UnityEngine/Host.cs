@@ -257,7 +257,7 @@ namespace UnityEngine
 		{
 			for (; t != typeof(MonoBehaviour); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
-					if (!f.IsNotSerialized) yield return f;
+					if (!f.IsDefined(typeof(NonSerializedAttribute))) yield return f;
 		}
 
 		/// <summary>A reference into the copied hierarchy points at the copy, as Instantiate does.</summary>

@@ -31,7 +31,6 @@ namespace UnityEngine
 		public float x, y, z;
 
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public Vector3(float x, float y) : this(x, y, 0) { }
 
 		public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
 
@@ -44,9 +43,7 @@ namespace UnityEngine
 
 	public struct Quaternion
 	{
-		public float x, y, z, w;
-
-		public static Quaternion identity { get { return new Quaternion { w = 1 }; } }
+		public static Quaternion identity { get { return new Quaternion(); } }
 	}
 
 	public struct Color
@@ -54,7 +51,6 @@ namespace UnityEngine
 		public float r, g, b, a;
 
 		public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
-		public Color(float r, float g, float b) : this(r, g, b, 1) { }
 
 		public static Color white { get { return new Color(1, 1, 1, 1); } }
 		public static Color black { get { return new Color(0, 0, 0, 1); } }
