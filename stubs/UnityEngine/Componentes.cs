@@ -14,7 +14,7 @@ namespace UnityEngine
 
 	public class Sprite : Object
 	{
-		public Bounds bounds = new Bounds(Vector3.zero, new Vector3(1, 1, 0));
+		public Bounds bounds = new Bounds { size = new Vector3(1, 1, 0) };
 		public Texture2D texture = new Texture2D();
 	}
 
@@ -115,10 +115,8 @@ namespace UnityEngine
 		public AudioClip clip;
 		public float pitch = 1;
 		public bool isPlaying;
-		/// <summary>How many times Play was called.</summary>
-		public int plays;
 
-		public void Play() { isPlaying = true; plays++; }
+		public void Play() { isPlaying = true; }
 		public void Stop() { isPlaying = false; }
 
 		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { playedAtPoint.Add(clip); }
@@ -151,7 +149,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum WrapMode { Once = 1, Loop = 2, Default = 0, PingPong = 4, ClampForever = 8 }
+	public enum WrapMode { Default = 0, Loop = 2 }
 
 	public class AnimationState
 	{

@@ -20,7 +20,6 @@ namespace UnityEngine
 
 		internal static List<GameObject> escena = new List<GameObject>();
 		internal static List<Rutina> corrutinas = new List<Rutina>();
-		internal static List<object> registro = new List<object>();
 		static List<Tuple<MonoBehaviour, string, float>> invocaciones = new List<Tuple<MonoBehaviour, string, float>>();
 		static List<Tuple<Object, float>> destrucciones = new List<Tuple<Object, float>>();
 		static HashSet<Tuple<Collider2D, Collider2D>> contactos = new HashSet<Tuple<Collider2D, Collider2D>>();
@@ -39,14 +38,11 @@ namespace UnityEngine
 		/// <summary>The scene's objects, in the order they were made.</summary>
 		public static GameObject[] objects { get { return escena.ToArray(); } }
 
-		/// <summary>What the scripts printed.</summary>
-		public static IList<object> log { get { return registro; } }
-
 		/// <summary>Empties the scene, the build order and everything the stand-in keeps, as a fresh start of the game in a level of that name.</summary>
 		public static void Reset(string level = "")
 		{
 			escena.Clear(); corrutinas.Clear(); invocaciones.Clear(); destrucciones.Clear();
-			contactos.Clear(); visibles.Clear(); registro.Clear();
+			contactos.Clear(); visibles.Clear();
 			jugando = false; presionado = null; nivelPendiente = null; scenes.Clear();
 			Time.time = 0; Time.deltaTime = 0; Time.timeScale = 1;
 			Input.Clear(); PlayerPrefs.DeleteAll(); Resources.prefabs.Clear(); Physics2D.ignorados.Clear();

@@ -215,7 +215,8 @@ namespace UnityEngine
 
 		public void Invoke(string methodName, float time) { Host.Invocar(this, methodName, time); }
 
-		public static void print(object message) { Host.registro.Add(message); }
+		// The console is nobody's to see here.
+		public static void print(object message) { }
 
 		internal override Component Clonar(Dictionary<Object, Object> copias)
 		{

@@ -20,9 +20,9 @@ namespace UnityEngine
 		public WaitForSeconds(float seconds) { segundos = seconds; }
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved, Stationary, Ended }
 
-	public enum KeyCode { None = 0, Escape = 27, Space = 32 }
+	public enum KeyCode { Escape = 27, Space = 32 }
 
 	public struct Touch
 	{

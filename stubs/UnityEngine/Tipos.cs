@@ -62,16 +62,12 @@ namespace UnityEngine
 			return new Color(a.r + (b.r - a.r) * t, a.g + (b.g - a.g) * t, a.b + (b.b - a.b) * t, a.a + (b.a - a.a) * t);
 		}
 
-		public static bool operator ==(Color a, Color b) { return a.r == b.r && a.g == b.g && a.b == b.b && a.a == b.a; }
-		public static bool operator !=(Color a, Color b) { return !(a == b); }
 		public override string ToString() { return "RGBA(" + r + ", " + g + ", " + b + ", " + a + ")"; }
 	}
 
 	public struct Bounds
 	{
-		public Vector3 center, size;
-
-		public Bounds(Vector3 center, Vector3 size) { this.center = center; this.size = size; }
+		public Vector3 size;
 	}
 
 	public static class Mathf
