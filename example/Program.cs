@@ -170,7 +170,7 @@ static class Program
 		GameObject escenario = Hijo(niveles, "escenario", 0, 0, typeof(ControladorEscenario));
 		Hijo(escenario, "sprite", 0, 0, typeof(SpriteRenderer));
 		for (int n = 1; n <= 3; n++) {
-			GameObject circulo = Boton(escenario, "circulo", n * 3 - 9, -3, typeof(Circulo));
+			GameObject circulo = Boton(escenario, "circulo", n * 5 - 10, -3, typeof(Circulo));
 			circulo.tag = "Circulo";
 			Circulo c = circulo.GetComponent<Circulo>();
 			c.numeroPantalla = c.stage = n;
