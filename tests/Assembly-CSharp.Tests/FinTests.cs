@@ -82,7 +82,16 @@ public class FinTests
 		tutorial.GetComponent<Tutorial>().zombie = Host.Prefab(zombie);
 		tutorial.GetComponent<Tutorial>().pantallaPerder = Host.Prefab(perder);
 		tutorial.GetComponent<Tutorial>().duracionMaxima = (int)duracion;
-		Itinerario.mostrarTutorial = true;
+		OpcionesNivel opciones = Nivel.Opciones();
+		opciones.mostrarTutorial = true;
+		opciones.gunAmmo = 5;
+		opciones.ratioEnemigos = 0;
+		opciones.enemigos = new[] { Escena.Prefab("zombie") };
+		GameObject.Find("Personaje").AddComponent<AudioSource>();
+		GameObject.Find("MainController").AddComponent<Spawn>();
+		foreach (string nombre in new[] { "Terreno", "Tierra", "Normal" }) Escena.Obj(nombre, typeof(Renderer));
+		Host.Frame();
+		Camera.main.SendMessage("autorizarEnemigos");
 		return tutorial;
 	}
 
@@ -108,6 +117,7 @@ public class FinTests
 		Escena.Tocar(objeto, TouchPhase.Began);
 		Host.Wait(3.1f);
 		Assert.NotNull(GameObject.Find("tapTheZombie"));
+		Assert.Null(GameObject.Find("zombie(Clone)"));
 
 		GameObject copia = GameObject.Find("zombieTutorial(Clone)");
 		copia.transform.position = new Vector3(-3, 0, 0);

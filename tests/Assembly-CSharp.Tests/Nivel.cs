@@ -33,4 +33,14 @@ static class Nivel
 		suelo.layer = LayerMask.NameToLayer("Ground");
 		return suelo;
 	}
+
+	// The level's options, with the sky, the weather and the title that they look up.
+	public static OpcionesNivel Opciones()
+	{
+		Camera.main.gameObject.AddComponent<ControlCielo>();
+		OpcionesNivel opciones = Escena.Obj("opciones", typeof(OpcionesNivel)).GetComponent<OpcionesNivel>();
+		foreach (string nombre in new[] { "nieve", "storm", "niebla", "rain" }) Escena.Obj(nombre);
+		Escena.Obj("NombreEscenario", typeof(GUIText), typeof(Animation), typeof(NombreEscenario));
+		return opciones;
+	}
 }

@@ -9,9 +9,7 @@ public class NivelTests
 	{
 		GameObject camara = Escena.Nueva("Level_2");
 		Host.scenes.AddRange(new[] { "Presentacion", "Level_1", "Level_2" });
-		camara.AddComponent<ControlCielo>();
-		GameObject opciones = Escena.Obj("opciones", typeof(OpcionesNivel));
-		OpcionesNivel o = opciones.GetComponent<OpcionesNivel>();
+		OpcionesNivel o = Nivel.Opciones();
 		o.terreno = new Texture2D();
 		o.nombrePantalla = "the city";
 		o.mostrarNombre = o.nieve = o.tormentaLluvia = true;
@@ -24,8 +22,6 @@ public class NivelTests
 		o.medidaBloque = 200;
 		o.pozos = true;
 		o.musicaPantalla = new AudioClip();
-		foreach (string nombre in new[] { "nieve", "storm", "niebla", "rain" }) Escena.Obj(nombre);
-		Escena.Obj("NombreEscenario", typeof(GUIText), typeof(Animation), typeof(NombreEscenario));
 		Escena.Obj("Personaje", typeof(AudioSource));
 		Escena.Obj("ObjetosPantalla");
 		Escena.Obj("MainController", typeof(Spawn), typeof(Itinerario), typeof(MainController));

@@ -62,6 +62,9 @@ public class PausaTests
 		Escena.Tocar(GameObject.Find("botonRetry"), TouchPhase.Began);
 		Assert.Equal("Level_1", Application.loadedLevelName);
 		Assert.Null(GameObject.Find("PantallaPausa(Clone)"));
+		Escena.Obj("MainController", typeof(Itinerario));
+		Host.Frame();
+		Assert.Equal(1, Time.timeScale);
 
 		Pausa().SendMessage("autorizarEnemigos");
 		Escena.Tecla(KeyCode.Escape);

@@ -93,6 +93,7 @@ public class OpcionesNivel : MonoBehaviour {
 	public virtual void Start(){
 		if ( mostrarTutorial )
 		{
+			Itinerario.mostrarTutorial = true;
 		}
 		else
 			Itinerario.mostrarTutorial = false;

@@ -46,6 +46,7 @@ public class Itinerario : MonoBehaviour
     Itinerario.cantidadVidas = 3;
     Itinerario.vida = 100;
     Itinerario.alive = true;
+    Time.timeScale = 1f;
     GameObject gameObject = GameObject.Find("Normal");
     Itinerario.personaje = GameObject.Find("Personaje");
     PlayerPrefs.SetInt("ultimo_nivel", Application.loadedLevel);
