@@ -1,5 +1,6 @@
 // Stand-in for Unity 4's 2D physics as the game's scripts use it: circle colliders, bodies that keep a
-// velocity, overlap messages, Raycast, Linecast and layers. No solver: nothing pushes anything apart.
+// velocity, overlap messages, Raycast, Linecast and layers. No solver: nothing pushes anything apart, and
+// the ground only stops what falls onto it.
 // Not Unity's code.
 using System;
 using System.Collections.Generic;
@@ -29,10 +30,12 @@ namespace UnityEngine
 		public float angularVelocity;
 		public float mass = 1;
 		public float gravityScale = 1;
+		internal bool dormido;
 
-		public void AddForce(Vector2 force) { velocity = velocity + force * (1 / mass); }
-		public void AddTorque(float torque) { angularVelocity += torque / mass; }
-		public void Sleep() { velocity = Vector2.zero; angularVelocity = 0; }
+		// Unity's default force mode: the force acts over one fixed physics step of 0.02 s.
+		public void AddForce(Vector2 force) { velocity = velocity + force * (0.02f / mass); dormido = false; }
+		public void AddTorque(float torque) { angularVelocity += torque * 0.02f / mass; dormido = false; }
+		public void Sleep() { velocity = Vector2.zero; angularVelocity = 0; dormido = true; }
 	}
 
 	public struct RaycastHit2D
@@ -93,21 +96,34 @@ namespace UnityEngine
 			return new RaycastHit2D { collider = mejor };
 		}
 
-		/// <summary>One physics step: gravity pulls the bodies, they move by their velocity, and colliders that start to overlap get their messages.</summary>
+		static bool Tocan(CircleCollider2D a, CircleCollider2D b)
+		{
+			return Vector2.Distance(a.transform.position, b.transform.position) <= a.radius + b.radius;
+		}
+
+		/// <summary>Whether a solid collider of the body touches a solid collider with no body of its own (the ground) on a layer that collides.</summary>
+		static bool EnElSuelo(Rigidbody2D rb, CircleCollider2D[] solidos)
+		{
+			return solidos.Where(a => a.gameObject == rb.gameObject)
+				.Any(a => solidos.Any(b => !b.rigidbody2D && b.gameObject != a.gameObject && !Ignorado(a, b) && Tocan(a, b)));
+		}
+
+		/// <summary>One physics step: gravity pulls the bodies that are awake, what falls onto the ground stops falling there, they move by their velocity, and colliders that start to overlap get their messages.</summary>
 		internal static void Paso(HashSet<Tuple<Collider2D, Collider2D>> contactos)
 		{
+			CircleCollider2D[] todos = Activos().ToArray(), solidos = todos.Where(c => !c.isTrigger).ToArray();
 			foreach (Rigidbody2D rb in Host.Todos<Rigidbody2D>())
-				if (rb.gameObject.activeInHierarchy) {
+				if (rb.gameObject.activeInHierarchy && !rb.dormido) {
 					rb.velocity.y -= 9.81f * rb.gravityScale * Time.deltaTime;
+					if (rb.velocity.y < 0 && EnElSuelo(rb, solidos)) rb.velocity.y = 0;
 					rb.transform.Translate(rb.velocity * Time.deltaTime);
 				}
-			CircleCollider2D[] todos = Activos().ToArray();
 			HashSet<Tuple<Collider2D, Collider2D>> ahora = new HashSet<Tuple<Collider2D, Collider2D>>();
 			for (int i = 0; i < todos.Length; i++)
 				for (int j = i + 1; j < todos.Length; j++) {
 					CircleCollider2D a = todos[i], b = todos[j];
 					if (a.gameObject == b.gameObject || Ignorado(a, b)) continue;
-					if (Vector2.Distance(a.transform.position, b.transform.position) > a.radius + b.radius) continue;
+					if (!Tocan(a, b)) continue;
 					Tuple<Collider2D, Collider2D> par = Tuple.Create<Collider2D, Collider2D>(a, b);
 					ahora.Add(par);
 					if (contactos.Contains(par)) continue;

@@ -51,16 +51,22 @@ public class ArmasTests
 		bomba.AddComponent<CircleCollider2D>();
 		bomba.AddComponent<ExplosionNapalm>();
 		disparar.avionNapalm = Host.Prefab(avion);
-		GameObject zombie = ZombiesTests.Zombie("Zombie", 8, -1.2f);
+		GameObject zombie = ZombiesTests.Zombie("Zombie", 21, -1.2f);
 		Escena.Hijo(zombie, "Fuego", typeof(ParticleSystem), typeof(EncenderEnemigo)).GetComponent<EncenderEnemigo>().enabled = false;
-		zombie.GetComponent<Enemigo>().velocidad = 1;
+		zombie.GetComponent<Enemigo>().velocidad = 2;
 		Host.Frame();
+		GameObject.Find("Main Camera").GetComponent<ControladorCamara>().moverse = true;
 
 		Escena.Tocar(GameObject.Find("suelo"), TouchPhase.Began);
 		Escena.Tocar(GameObject.Find("suelo"), TouchPhase.Began);
 		Assert.Equal(1, WeaponSwitch.napalmAmmo);
 		Host.Wait(1.5f);
-		Assert.True(GameObject.Find("bomba(Clone)").transform.parent == GameObject.Find("MainController").transform);
+		GameObject llama = GameObject.Find("bomba(Clone)");
+		Assert.True(llama.transform.parent == GameObject.Find("MainController").transform);
+		Assert.False(zombie.GetComponent<Zombie>().prendido);
+		float altura = llama.transform.position.y;
+		Host.Wait(1);
+		Assert.Equal(altura, llama.transform.position.y);
 		Assert.True(zombie.GetComponent<Zombie>().prendido);
 		Assert.Equal(0, zombie.GetComponent<Enemigo>().velocidad);
 		Assert.Equal(0, zombie.GetComponent<Enemigo>().poderAgresion);

@@ -66,7 +66,7 @@ public class DisparosTests
 		Escena.Obj("fondoBlanco").tag = "PantallaEnemigos";
 		GameObject tanque = Escena.Tocable("Objeto", 3, 0, typeof(Animation), typeof(ObjetoExplotable));
 		tanque.tag = "ObjetoExplotable";
-		tanque.GetComponent<ObjetoExplotable>().potenciaY = 100;
+		tanque.GetComponent<ObjetoExplotable>().potenciaX = tanque.GetComponent<ObjetoExplotable>().potenciaY = 100;
 		GameObject pedazo = Escena.Hijo(tanque, "ObjetoExplotable", typeof(Rigidbody2D), typeof(Animation), typeof(CircleCollider2D));
 		pedazo.transform.localPosition = new Vector3(0, 0, 1);
 		GameObject auto = Escena.Tocable("auto", -3, 0, typeof(Objetos));

@@ -58,15 +58,16 @@ public class EscenarioTests
 		objeto.rigidbody2D.gravityScale = 0;
 		Objetos o = objeto.GetComponent<Objetos>();
 		o.conducir = o.prendidoFuego = o.alertarCercania = true;
+		o.aceleracion = 50;
 		Escena.Hijo(objeto, "Fuego", typeof(ParticleSystem));
-		camion.transform.position = new Vector3(60, 0, 0);
+		camion.transform.position = new Vector3(50, 0, 0);
 		Host.Frame();
 		Assert.Equal("Fuego", objeto.transform.FindChild("Fuego").renderer.sortingLayerName);
 		Assert.True(objeto.transform.FindChild("Fuego").particleSystem.isPlaying);
 		Assert.Equal("background2", Escena.De<Renderer>("camioneta(Clone)").sortingLayerName);
 		Host.Wait(0.5f);
 		Assert.True(trafico.audio.isPlaying);
-		Assert.True(objeto.rigidbody2D.velocity.x <= -5);
+		Assert.Equal(-5, objeto.rigidbody2D.velocity.x, 3);
 		Host.Wait(1);
 		Assert.Equal("warning : a camion is close", GameObject.Find("alerta_1").guiText.text);
 	}

@@ -78,7 +78,7 @@ public class MagiaTests
 		Host.Frame();
 		Assert.Equal(100, Itinerario.vida);
 		Assert.False(zombie.GetComponent<Enemigo>().vivo);
-		Assert.True(auto.rigidbody2D.velocity.x >= 2500);
+		Assert.True(auto.rigidbody2D.velocity.x >= 50);
 
 		Host.Wait(2);
 		Assert.Equal(1, personaje.transform.localScale.x);

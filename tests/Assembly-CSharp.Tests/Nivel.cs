@@ -28,8 +28,8 @@ static class Nivel
 	// A wide ground under the character.
 	public static GameObject Suelo()
 	{
-		GameObject suelo = Escena.Tocable("suelo", 0, -101.5f);
-		suelo.GetComponent<CircleCollider2D>().radius = 100;
+		GameObject suelo = Escena.Tocable("suelo", 0, -1001.5f);
+		suelo.GetComponent<CircleCollider2D>().radius = 1000;
 		suelo.layer = LayerMask.NameToLayer("Ground");
 		return suelo;
 	}

@@ -67,10 +67,12 @@ public class NivelTests
 	{
 		GameObject camara = Nivel.Nuevo();
 		Nivel.Suelo();
+		Rigidbody2D cuerpo = GameObject.Find("Personaje").rigidbody2D;
+		cuerpo.gravityScale = 1;
 		AnimatorPersonaje animado = Escena.De<AnimatorPersonaje>("PersonajeAnimado");
 		animado.aceleracion = 1;
 		animado.velocidadMaxima = 5;
-		animado.alturaSalto = 30;
+		animado.alturaSalto = 750;
 		GameObject fondo = Escena.Obj("fondo", typeof(Background));
 		fondo.GetComponent<Background>().velocidad = 1;
 		Escena.Hijo(fondo, "sprite", typeof(SpriteRenderer)).GetComponent<SpriteRenderer>().sprite = new Sprite();
@@ -89,12 +91,20 @@ public class NivelTests
 
 		Escena.Tocar(GameObject.Find("botonSaltar"), TouchPhase.Began);
 		Host.Wait(0.1f);
-		Assert.Equal(30, GameObject.Find("Personaje").rigidbody2D.velocity.y);
+		Assert.InRange(cuerpo.velocity.y, 14, 15);
 		Host.Wait(0.5f);
+		float subida = cuerpo.velocity.y;
 		Escena.Tecla(KeyCode.Space);
 		Host.Wait(0.1f);
-		Assert.Equal(30, GameObject.Find("Personaje").rigidbody2D.velocity.y);
+		Assert.True(cuerpo.velocity.y < subida);
 		Assert.True(camara.camera.orthographicSize > 9);
+
+		Host.Wait(3);
+		Assert.True(animado.grounded);
+		Assert.True(cuerpo.velocity.y > -1);
+		Escena.Tecla(KeyCode.Space);
+		Host.Wait(0.1f);
+		Assert.True(cuerpo.velocity.y > 13);
 	}
 
 	[Fact]
