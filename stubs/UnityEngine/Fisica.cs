@@ -105,7 +105,7 @@ namespace UnityEngine
 		static bool EnElSuelo(Rigidbody2D rb, CircleCollider2D[] solidos)
 		{
 			return solidos.Where(a => a.gameObject == rb.gameObject)
-				.Any(a => solidos.Any(b => !b.rigidbody2D && b.gameObject != a.gameObject && !Ignorado(a, b) && Tocan(a, b)));
+				.Any(a => solidos.Any(b => !b.rigidbody2D && !Ignorado(a, b) && Tocan(a, b)));
 		}
 
 		/// <summary>One physics step: gravity pulls the bodies that are awake, what falls onto the ground stops falling there, they move by their velocity, and colliders that start to overlap get their messages.</summary>
