@@ -11,7 +11,7 @@ public class FinTests
 		Itinerario itinerario = GameObject.Find("MainController").GetComponent<Itinerario>();
 		itinerario.puntajeUnaEstrella = 1000;
 		GameObject pantalla = Escena.Obj("PantallaFinNivel", typeof(Animation), typeof(AnimarEstrellas), typeof(CalcularScore));
-		Escena.Hijo(pantalla, "textoScore", typeof(TextMesh), typeof(GUIText));
+		Escena.Hijo(pantalla, "textoScore", typeof(TextMesh));
 		Escena.Hijo(pantalla, "fondoFinNivel", typeof(Renderer), typeof(Animation));
 		Escena.Hijo(pantalla, "nivelCompletado", typeof(Animation), typeof(PantallaFin));
 		Escena.Hijo(pantalla, "levelClear", typeof(SpriteRenderer));

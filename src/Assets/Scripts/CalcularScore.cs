@@ -175,7 +175,7 @@ public class CalcularScore : MonoBehaviour {
 		fondo.animation.Play("aparecerOpciones");
 	
 		GameObject text = GameObject.Find("textoScore");
-		((TextMesh)text.GetComponent(typeof(TextMesh))).text = score.guiText.text;
+		((TextMesh)text.GetComponent(typeof(TextMesh))).text = ((TextMesh)score.GetComponent(typeof(TextMesh))).text;
 
 		((PantallaFin) GameObject.Find("nivelCompletado").GetComponent(typeof(PantallaFin))).animar ();
 
