@@ -76,6 +76,7 @@ namespace UnityEngine
 		public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
 		public static float Ceil(float f) { return (float)Math.Ceiling(f); }
 		public static float Round(float f) { return (float)Math.Round(f, MidpointRounding.ToEven); }
+		public static int Max(int a, int b) { return Math.Max(a, b); }
 	}
 
 	public static class Random

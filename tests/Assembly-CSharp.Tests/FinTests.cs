@@ -53,6 +53,14 @@ public class FinTests
 		Host.Wait(1);
 		Assert.Contains("armadoFinNivel", GameObject.Find("nivelCompletado").animation.played);
 
+		// Played again for fewer points: the better score and stars stay.
+		Score.score = 1500;
+		GameObject.Find("Fin").SendMessage("guardarPuntaje");
+		pantalla.SendMessage("calcularScore");
+		Host.Wait(3);
+		Assert.Equal(2500, PlayerPrefs.GetInt("puntaje_nivel_4"));
+		Assert.Equal(2, PlayerPrefs.GetInt("nivel_4"));
+
 		pantalla = Terminar("Level_4", 500);
 		Assert.Same(GameObject.Find("Fin").GetComponent<Fin>().spriteLevelFailed, Escena.De<SpriteRenderer>("levelClear").sprite);
 		Assert.Equal(4, PlayerPrefs.GetInt("current"));

@@ -138,7 +138,7 @@ public class CalcularScore : MonoBehaviour {
 
 		int numeroNivel = int.Parse(res[1]);
 
-		PlayerPrefs.SetInt("nivel_"+numeroNivel,estrella);
+		PlayerPrefs.SetInt("nivel_"+numeroNivel,Mathf.Max(estrella,PlayerPrefs.GetInt("nivel_"+numeroNivel)));
 
 		StartCoroutine("mostrarIntersticial");
 		

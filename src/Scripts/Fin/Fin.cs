@@ -106,7 +106,7 @@ public class Fin : MonoBehaviour
     if (!(obj is string))
       obj = Boo.Lang.Runtime.RuntimeServices.Coerce(obj, typeof (string));
     int num = int.Parse((string) obj);
-    PlayerPrefs.SetInt(Boo.Lang.Runtime.RuntimeServices.op_Addition("puntaje_nivel_", (object) num), (int) Score.score);
+    PlayerPrefs.SetInt(Boo.Lang.Runtime.RuntimeServices.op_Addition("puntaje_nivel_", (object) num), Mathf.Max((int) Score.score, PlayerPrefs.GetInt(Boo.Lang.Runtime.RuntimeServices.op_Addition("puntaje_nivel_", (object) num))));
   }
 
   public virtual void Main()
