@@ -60,6 +60,16 @@ public class DisparosTests
 	}
 
 	[Fact]
+	public void LaAmetralladoraSostenidaDisparaUnasDiezVecesPorSegundo()
+	{
+		Arma<Disparar>("machine gun", 50);
+		Host.Frame();
+		Input.SetTouches(new Touch(new Vector2(Screen.width / 2, Screen.height / 2), TouchPhase.Stationary));
+		Host.Wait(1);
+		Assert.InRange(WeaponSwitch.machineGunAmmo, 40, 42);
+	}
+
+	[Fact]
 	public void LosObjetosExplotanOSePrendenFuegoYSinBalasSuenaVacio()
 	{
 		Arma<Disparar2>("gun", 12);

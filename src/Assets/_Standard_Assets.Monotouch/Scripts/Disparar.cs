@@ -220,8 +220,9 @@ public class Disparar : MonoBehaviour
 					
 				}else if(current == "machine gun")
 				{	
-					if ((touch.phase == TouchPhase.Moved || touch.phase == TouchPhase.Began || touch.phase == TouchPhase.Stationary) && Input.touches.Length <= 2)																			
+					if ((touch.phase == TouchPhase.Moved || touch.phase == TouchPhase.Began || touch.phase == TouchPhase.Stationary) && disparoMachineAutorizado && Input.touches.Length <= 2)																			
 					{
+						StartCoroutine("autorizarDisparoMachine");
 						if (hit.collider)
 						{
 							if(hit.collider.tag == "Enemigo" || hit.collider.tag == "EnemigoSprite")
@@ -300,6 +301,12 @@ public class Disparar : MonoBehaviour
 		napalmAutorizado = false;
 		yield return new WaitForSeconds (3);		
 		napalmAutorizado = true;
+	}
+	
+	public virtual IEnumerator  autorizarDisparoMachine (){
+		disparoMachineAutorizado = false;
+		yield return new WaitForSeconds (0.1f);		
+		disparoMachineAutorizado = true;
 	}
 	
 }
