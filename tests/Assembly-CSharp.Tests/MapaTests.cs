@@ -52,9 +52,12 @@ public class MapaTests
 		Assert.True(opciones.GetComponent<OpcionesFinNivel>().enabled);
 
 		FinDeNivel("Level_4");
+		GameObject popup = GameObject.Find("popupRate(Clone)");
 		Escena.Tocar(GameObject.Find("cerrarRate"), TouchPhase.Began);
+		Escena.Tocar(GameObject.Find("cerrarRate"), TouchPhase.Stationary);
 		Host.Wait(1.1f);
 		Assert.Equal("Level_5", Application.loadedLevelName);
+		Assert.Single(popup.animation.played);
 
 		FinDeNivel("Level_3");
 		Assert.Equal("Level_4", Application.loadedLevelName);

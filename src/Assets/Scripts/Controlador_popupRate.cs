@@ -39,7 +39,7 @@ public class ControladorPopupRate : UnityEngine.MonoBehaviour
                     }
                         
                 }
-                else if (gObj.name == "cerrarRate"&&!rated)
+                else if (gObj.name == "cerrarRate"&&!rated&&t.phase == UnityEngine.TouchPhase.Began)
                 {
                     StartCoroutine(cerrarRate());
                 }
