@@ -86,7 +86,9 @@ public class DisparosTests
 
 		Escena.Clic(tanque);
 		Assert.NotEqual(Vector2.zero, pedazo.rigidbody2D.velocity);
-		Assert.Contains("parpadeo-explotacion", tanque.animation.played);
+		Assert.Equal(new[] { "parpadeo-explotacion" }, tanque.animation.played);
+		Host.Wait(1.3f);
+		Assert.Equal(Vector2.zero, pedazo.rigidbody2D.velocity);
 		for (int i = 0; i < 10; i++) Escena.Clic(auto);
 		Assert.False(fuego.particleSystem.isPlaying);
 		Escena.Clic(auto);

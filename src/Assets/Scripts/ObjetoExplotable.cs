@@ -14,7 +14,7 @@ public class ObjetoExplotable : MonoBehaviour {
 	public virtual IEnumerator explotarObjeto(){
 		GameObject fondoBlanco = GameObject.FindGameObjectWithTag( "PantallaEnemigos" );
 		transform.parent = fondoBlanco.transform;
-		Component[] objetos = GetComponentsInChildren( typeof(Component) );
+		Component[] objetos = GetComponentsInChildren( typeof(Transform) );
 		foreach ( Component objeto in objetos )
 		{
 			if ( objeto.gameObject.name.Equals( "ObjetoExplotable" ) )
