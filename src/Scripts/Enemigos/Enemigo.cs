@@ -21,133 +21,132 @@ public partial class Enemigo : MonoBehaviour
 
   public Enemigo()
   {
-    this.poderAgresion = 20;
-    this.disparosNecesarios = 1;
+    poderAgresion = 20;
+    disparosNecesarios = 1;
   }
 
   public virtual void Awake()
   {
-    this.sizeOriginal = ((Component) this).transform.localScale.x;
-    this.sombra = ((Component) ((Component) this).transform.FindChild("Otros").FindChild("sombra")).gameObject;
-    this.controladorCamara = (ControladorCamara) GameObject.Find("Main Camera").GetComponent(typeof (ControladorCamara));
-    this.personajeAnimado = GameObject.Find("PersonajeAnimado");
+    sizeOriginal = transform.localScale.x;
+    sombra = transform.FindChild("Otros").FindChild("sombra").gameObject;
+    controladorCamara = (ControladorCamara) GameObject.Find("Main Camera").GetComponent(typeof (ControladorCamara));
+    personajeAnimado = GameObject.Find("PersonajeAnimado");
   }
 
   public virtual void Start()
   {
-    this.anim = (Animator) ((Component) this).GetComponent(typeof (Animator));
-    this.vivo = true;
-    this.limitado = true;
-    this.agresion = false;
-    if ((double) ((Component) this).transform.localScale.x <= (double) this.sizeOriginal)
-      this.disparosNecesarios = 1;
+    anim = (Animator) GetComponent(typeof (Animator));
+    vivo = true;
+    limitado = true;
+    agresion = false;
+    if (transform.localScale.x <= sizeOriginal)
+      disparosNecesarios = 1;
     else
-      this.disparosNecesarios = 2;
+      disparosNecesarios = 2;
   }
 
   public virtual void autoDestruccion()
   {
-    Object.Destroy((Object) ((Component) this).gameObject);
+    Destroy(gameObject);
   }
 
   public virtual void OnTriggerEnter2D(Collider2D other)
   {
-    if (((Object) ((Component) other).gameObject).name == "ground" && !Itinerario.personajeAgredible && (bool) (Object) this.personajeAnimado && MagiaMegaPersonaje.personajeBajando)
+    if (other.gameObject.name == "ground" && !Itinerario.personajeAgredible && personajeAnimado && MagiaMegaPersonaje.personajeBajando)
     {
-      this.explotarEnemigo(500, -200, 500, 3f);
-      ReproducirSonido.sonido(this.aplastarZombie, ((Component) this).transform.position);
+      explotarEnemigo(500, -200, 500, 3f);
+      ReproducirSonido.sonido(aplastarZombie, transform.position);
     }
   }
 
   public virtual void OnCollisionEnter2D(Collision2D other)
   {
-    if (((Object) other.gameObject).name == "Personaje")
+    if (other.gameObject.name == "Personaje")
     {
-      if (!this.agresion && Itinerario.personajeAgredible && this.poderAgresion > 0)
+      if (!agresion && Itinerario.personajeAgredible && poderAgresion > 0)
       {
         if (!Camera.main.animation.isPlaying)
-          GameObject.Instantiate((Object) ((GameObject) Resources.Load("EfectoSangre", typeof (GameObject))));
-        Itinerario.vida -= this.poderAgresion;
+          Instantiate(Resources.Load("EfectoSangre", typeof (GameObject)));
+        Itinerario.vida -= poderAgresion;
         Bonus.contador = 0;
         Bonus.repeticion = 1;
-        ReproducirSonido.sonido(this.sonidoPerderVidaPersonaje, ((Component) this).transform.position);
+        ReproducirSonido.sonido(sonidoPerderVidaPersonaje, transform.position);
         Vibracion.vibrar();
-        this.agresion = true;
+        agresion = true;
       }
       else if (Itinerario.magia == "megaPersonaje")
-        this.determinarSistema();
-      else if ((bool) (Object) (object) ((Component) this).gameObject.GetComponent(typeof (Zombie)) && ((Zombie) (object) ((Component) this).gameObject.GetComponent(typeof (Zombie))).prendido)
-        this.explotarEnemigo(100, -100, 50, 3f);
+        determinarSistema();
+      else if (GetComponent(typeof (Zombie)) && ((Zombie) GetComponent(typeof (Zombie))).prendido)
+        explotarEnemigo(100, -100, 50, 3f);
     }
     else
     {
-      if (!("Limite" == other.gameObject.tag) || !this.limitado)
+      if (!("Limite" == other.gameObject.tag) || !limitado)
         return;
-      this.velocidad = -this.velocidad;
-      float num1 = -((Component) this).gameObject.transform.localScale.x;
-      Vector3 localScale = ((Component) this).gameObject.transform.localScale;
-      localScale.x = num1;
-      ((Component) this).gameObject.transform.localScale = localScale;
-      this.limitado = false;
-      this.StartCoroutine("quitarLimitado");
+      velocidad = -velocidad;
+      Vector3 localScale = transform.localScale;
+      localScale.x = -localScale.x;
+      transform.localScale = localScale;
+      limitado = false;
+      StartCoroutine("quitarLimitado");
     }
   }
 
   public virtual IEnumerator quitarLimitado()
   {
-    yield return (object) new WaitForSeconds(1f);
-    this.limitado = true;
+    yield return new WaitForSeconds(1f);
+    limitado = true;
   }
 
   public virtual void FixedUpdate()
   {
-    if ((Object) this.controladorCamara != (Object) null)
+    if (controladorCamara != null)
     {
-      if (!this.controladorCamara.moverse)
+      if (!controladorCamara.moverse)
         return;
-      ((Component) this).transform.Translate(new Vector3(-this.velocidad, 0.0f, 0.0f) * Time.deltaTime);
+      transform.Translate(new Vector3(-velocidad, 0, 0) * Time.deltaTime);
     }
     else
-      ((Component) this).transform.Translate(new Vector3(-this.velocidad, 0.0f, 0.0f) * Time.deltaTime);
+      transform.Translate(new Vector3(-velocidad, 0, 0) * Time.deltaTime);
   }
 
   public virtual void determinarSistema()
   {
-    --this.disparosNecesarios;
-    if (this.disparosNecesarios > 0)
+    --disparosNecesarios;
+    if (disparosNecesarios > 0)
       return;
     ++Bonus.contador;
-    if ("Enemigo" == ((Component) this).gameObject.tag || "MegaZombie" == ((Component) this).gameObject.tag)
+    if ("Enemigo" == gameObject.tag || "MegaZombie" == gameObject.tag)
     {
-      this.explotarEnemigo(1500, 1500, 500, 3f);
+      explotarEnemigo(1500, 1500, 500, 3f);
     }
-    else if ("EnemigoSprite" == ((Component) this).gameObject.tag)
+    else if ("EnemigoSprite" == gameObject.tag)
     {
-      if (((Object) ((Component) this).gameObject).name == "Parca(Clone)")
-        this.matarParca();
+      if (gameObject.name == "Parca(Clone)")
+        matarParca();
       else
-        this.matarSprite();
+        matarSprite();
     }
   }
 
   public virtual void Update()
   {
-    if ((double) ((Component) this).transform.localPosition.y > 1.29999995231628)
+    if (transform.localPosition.y >= 1.3f)
     {
-      if (((Renderer) (SpriteRenderer) this.sombra.GetComponent(typeof (SpriteRenderer))).enabled)
-        ((Renderer)(SpriteRenderer) this.sombra.GetComponent(typeof (SpriteRenderer))).enabled = false;
+      if (((SpriteRenderer) sombra.GetComponent(typeof (SpriteRenderer))).enabled)
+        ((SpriteRenderer) sombra.GetComponent(typeof (SpriteRenderer))).enabled = false;
     }
     else
     {
-      if (((Renderer)(SpriteRenderer) this.sombra.GetComponent(typeof (SpriteRenderer))).enabled)
+      if (((SpriteRenderer) sombra.GetComponent(typeof (SpriteRenderer))).enabled)
         return;
-      ((Renderer)(SpriteRenderer) this.sombra.GetComponent(typeof (SpriteRenderer))).enabled = true;
+      ((SpriteRenderer) sombra.GetComponent(typeof (SpriteRenderer))).enabled = true;
     }
   }
 
   public virtual void die()
   {
-    this.vivo = false;
+    vivo = false;
   }
 
   public virtual void Main()

@@ -8,41 +8,41 @@ public partial class Enemigo
     foreach (Component parte in partes.GetComponentsInChildren(typeof (Rigidbody2D)))
     {
       Rigidbody2D cuerpo = (Rigidbody2D) parte;
-      cuerpo.AddForce(new Vector2((float) Random.Range(-potenciaX, potenciaX), (float) Random.Range(1, potenciaY)));
-      cuerpo.AddTorque((float) Random.Range(-potenciaTorque, potenciaTorque));
+      cuerpo.AddForce(new Vector2(Random.Range(-potenciaX, potenciaX), Random.Range(1, potenciaY)));
+      cuerpo.AddTorque(Random.Range(-potenciaTorque, potenciaTorque));
       cuerpo.gravityScale = gravedad;
     }
   }
 
   public virtual void explotarEnemigo(int potenciaX, int potenciaY, int potenciaTorque, float gravedad)
   {
-    if (!this.morir())
+    if (!morir())
       return;
-    Enemigo.separarPartes(((Component) this).transform.FindChild("Partes"), potenciaX, potenciaY, potenciaTorque, gravedad);
-    Object.Destroy((Object) ((Component) this).gameObject, 2f);
+    separarPartes(transform.FindChild("Partes"), potenciaX, potenciaY, potenciaTorque, gravedad);
+    Destroy(gameObject, 2f);
   }
 
   public virtual void matarSprite()
   {
-    if (this.morir())
-      Object.Destroy((Object) ((Component) this).gameObject);
+    if (morir())
+      Destroy(gameObject);
   }
 
   public virtual void matarParca()
   {
-    this.matarSprite();
+    matarSprite();
   }
 
   //el enemigo deja de caminar y de agredir, no se le puede volver a disparar, y suma su score
   private bool morir()
   {
-    if (!this.vivo)
+    if (!vivo)
       return false;
-    this.vivo = false;
-    this.velocidad = 0;
-    this.poderAgresion = 0;
-    ((Component) this).collider2D.enabled = false;
-    Score.score += this.scoreGanado;
+    vivo = false;
+    velocidad = 0;
+    poderAgresion = 0;
+    collider2D.enabled = false;
+    Score.score += scoreGanado;
     ++Itinerario.enemigosMatados;
     return true;
   }

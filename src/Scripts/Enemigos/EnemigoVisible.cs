@@ -9,22 +9,22 @@ public class EnemigoVisible : MonoBehaviour
 
   public virtual void Start()
   {
-    this.enemigo = ((Component) ((Component) this).transform.parent).gameObject;
-    this.visible = false;
-    this.StartCoroutine("setVisible");
+    enemigo = transform.parent.gameObject;
+    visible = false;
+    StartCoroutine("setVisible");
   }
 
   public virtual IEnumerator setVisible()
   {
-    yield return (object) new WaitForSeconds((float) 5);
-    this.visible = true;
+    yield return new WaitForSeconds(5);
+    visible = true;
   }
 
   public virtual void OnBecameInvisible()
   {
-    if (!((Object) this.enemigo != (Object) null) || !this.visible)
+    if (enemigo == null || !visible)
       return;
-    Object.Destroy((Object) this.enemigo);
+    Destroy(enemigo);
   }
 
   public virtual void Main()

@@ -14,7 +14,7 @@ public class ControladorFinal : MonoBehaviour
 
   public virtual void Awake()
   {
-    this.textoFinal = GameObject.Find("Texto");
+    textoFinal = GameObject.Find("Texto");
   }
 
   public virtual void cambiarEscena(int escena)
@@ -25,38 +25,32 @@ public class ControladorFinal : MonoBehaviour
     }
     else
     {
-      this.resetearLayer();
-      this.escenas[escena].renderer.sortingLayerName = "popup";
+      resetearLayer();
+      escenas[escena].renderer.sortingLayerName = "popup";
     }
   }
 
   public virtual void resetearLayer()
   {
-    GameObject[] gameObjectsWithTag = GameObject.FindGameObjectsWithTag("EscenasFinal");
-    int index = 0;
-    GameObject[] gameObjectArray = gameObjectsWithTag;
-    int length = gameObjectArray.Length;
-    while (index < length)
+    foreach (GameObject escena in GameObject.FindGameObjectsWithTag("EscenasFinal"))
     {
-      GameObject escena = gameObjectArray[index];
-      ++index;
       escena.renderer.sortingLayerName = "Objetos";
     }
   }
 
   public virtual void cambiarTexto(string texto)
   {
-    this.textoFinal.guiText.text = texto;
+    textoFinal.guiText.text = texto;
   }
 
   public virtual IEnumerator mostrarPopup()
   {
-    yield return (object) new WaitForSeconds((float) 3);
-    GameObject gameObject = (GameObject) Object.Instantiate((Object) this.popup, ((Component) this).transform.position, ((Component) this).transform.rotation);
-    gameObject.transform.parent = GameObject.Find("Main Camera").transform;
-    Vector3 posicion = gameObject.transform.localPosition;
+    yield return new WaitForSeconds(3);
+    GameObject nuevoPopup = (GameObject) Instantiate(popup, transform.position, transform.rotation);
+    nuevoPopup.transform.parent = GameObject.Find("Main Camera").transform;
+    Vector3 posicion = nuevoPopup.transform.localPosition;
     posicion.z = 5f;
-    gameObject.transform.localPosition = posicion;
+    nuevoPopup.transform.localPosition = posicion;
   }
 
   public virtual void Main()

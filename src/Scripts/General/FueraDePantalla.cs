@@ -12,21 +12,21 @@ public class FueraDePantalla : MonoBehaviour
 
   public virtual void Awake()
   {
-    this.personaje = ((Component) ((Component) this).transform.parent.parent).gameObject;
-    this.camara = GameObject.Find("Main Camera");
+    personaje = transform.parent.parent.gameObject;
+    camara = GameObject.Find("Main Camera");
   }
 
   public virtual void OnBecameInvisible()
   {
-    if (!((Object) this.personaje != (Object) null) || !((Object) this.camara != (Object) null))
+    if (personaje == null || camara == null)
       return;
-    int num = (Object) this.personaje.transform.parent == (Object) this.camara.transform ? 1 : 0;
+    bool enCamara = personaje.transform.parent == camara.transform;
     if (Itinerario.nivelTerminado)
       return;
-    if (num != 0 && (Object) this.personaje != (Object) null)
+    if (enCamara && personaje != null)
     {
-      this.personaje.SendMessage("setearMotivoPerder", (object) "you got out of the screen");
-      this.personaje.SendMessage("die");
+      personaje.SendMessage("setearMotivoPerder", "you got out of the screen");
+      personaje.SendMessage("die");
     }
   }
 

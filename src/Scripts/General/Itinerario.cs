@@ -33,22 +33,21 @@ public class Itinerario : MonoBehaviour
 
   public Itinerario()
   {
-    this.puntajeDosEstrellas = 2000;
-    this.puntajeTresEstrellas = 3000;
+    puntajeDosEstrellas = 2000;
+    puntajeTresEstrellas = 3000;
   }
 
   public virtual void Start()
   {
-    Itinerario.magia = string.Empty;
-    Itinerario.nivelTerminado = false;
-    Itinerario.personajeAgredible = true;
-    Itinerario.enemigosMatados = 0;
-    Itinerario.cantidadVidas = 3;
-    Itinerario.vida = 100;
-    Itinerario.alive = true;
+    magia = string.Empty;
+    nivelTerminado = false;
+    personajeAgredible = true;
+    enemigosMatados = 0;
+    cantidadVidas = 3;
+    vida = 100;
+    alive = true;
     Time.timeScale = 1f;
-    GameObject gameObject = GameObject.Find("Normal");
-    Itinerario.personaje = GameObject.Find("Personaje");
+    personaje = GameObject.Find("Personaje");
     PlayerPrefs.SetInt("ultimo_nivel", Application.loadedLevel);
   }
 

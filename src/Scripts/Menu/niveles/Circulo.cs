@@ -21,64 +21,64 @@ public class Circulo : MonoBehaviour
 
   public virtual void Awake()
   {
-    this.imgEstrellas = ((Component) ((Component) this).transform.FindChild("estrellas")).gameObject;
-    this.sprite = ((Component) ((Component) this).transform.FindChild("sprite")).gameObject;
-    this.activo = false;
+    imgEstrellas = transform.FindChild("estrellas").gameObject;
+    sprite = transform.FindChild("sprite").gameObject;
+    activo = false;
     if (!PlayerPrefs.HasKey("current"))
       PlayerPrefs.SetInt("current", 1);
   }
 
   public virtual void Start()
   {
-    ((CircleCollider2D) (object) ((Component) this).GetComponent(typeof (CircleCollider2D))).radius = (float) 4;
-    if (PlayerPrefs.GetInt(Boo.Lang.Runtime.RuntimeServices.op_Addition("nivel_", (object) this.numeroPantalla)) > 0)
-      this.pantallaPasada();
-    else if (PlayerPrefs.GetInt("current") == this.numeroPantalla)
-      this.pantallaCurrent();
+    ((CircleCollider2D) GetComponent(typeof (CircleCollider2D))).radius = 4;
+    if (PlayerPrefs.GetInt("nivel_" + numeroPantalla) > 0)
+      pantallaPasada();
+    else if (PlayerPrefs.GetInt("current") == numeroPantalla)
+      pantallaCurrent();
     else
-      this.pantallaInactiva();
+      pantallaInactiva();
   }
 
   public virtual void pantallaPasada()
   {
-    int stars = PlayerPrefs.GetInt(Boo.Lang.Runtime.RuntimeServices.op_Addition("nivel_", (object) this.numeroPantalla));
-    this.activo = true;
+    int stars = PlayerPrefs.GetInt("nivel_" + numeroPantalla);
+    activo = true;
     switch (stars)
     {
       case 1:
-        ((SpriteRenderer) (object) this.imgEstrellas.GetComponent(typeof (SpriteRenderer))).sprite = this.imgEstrella1;
+        ((SpriteRenderer) imgEstrellas.GetComponent(typeof (SpriteRenderer))).sprite = imgEstrella1;
         break;
       case 2:
-        ((SpriteRenderer) (object) this.imgEstrellas.GetComponent(typeof (SpriteRenderer))).sprite = this.imgEstrella2;
+        ((SpriteRenderer) imgEstrellas.GetComponent(typeof (SpriteRenderer))).sprite = imgEstrella2;
         break;
       case 3:
-        ((SpriteRenderer) (object) this.imgEstrellas.GetComponent(typeof (SpriteRenderer))).sprite = this.imgEstrella3;
+        ((SpriteRenderer) imgEstrellas.GetComponent(typeof (SpriteRenderer))).sprite = imgEstrella3;
         break;
       default:
-        ((SpriteRenderer) (object) this.imgEstrellas.GetComponent(typeof (SpriteRenderer))).sprite = this.imgEstrella1;
+        ((SpriteRenderer) imgEstrellas.GetComponent(typeof (SpriteRenderer))).sprite = imgEstrella1;
         break;
     }
   }
 
   public virtual void pantallaCurrent()
   {
-    ((SpriteRenderer) (object) ((Component) ((Component) this).transform.FindChild("sprite")).GetComponent(typeof (SpriteRenderer))).sprite = this.imgBotonCurrent;
-    this.sprite.animation.Play();
-    this.activo = true;
-    this.imgEstrellas.SetActive(false);
-    GameObject gameObject = GameObject.Find("Niveles");
-    float num = gameObject.transform.position.x - ((Component) this).transform.position.x;
-    float x = gameObject.transform.position.x + num;
-    Vector3 position = gameObject.transform.position;
+    ((SpriteRenderer) transform.FindChild("sprite").GetComponent(typeof (SpriteRenderer))).sprite = imgBotonCurrent;
+    sprite.animation.Play();
+    activo = true;
+    imgEstrellas.SetActive(false);
+    GameObject niveles = GameObject.Find("Niveles");
+    float distancia = niveles.transform.position.x - transform.position.x;
+    float x = niveles.transform.position.x + distancia;
+    Vector3 position = niveles.transform.position;
     position.x = x;
-    gameObject.transform.position = position;
+    niveles.transform.position = position;
   }
 
   public virtual void pantallaInactiva()
   {
-    this.activo = false;
-    this.imgEstrellas.SetActive(false);
-    ((SpriteRenderer) (object) ((Component) ((Component) this).transform.FindChild("sprite")).GetComponent(typeof (SpriteRenderer))).sprite = this.imgBotonInactivo;
+    activo = false;
+    imgEstrellas.SetActive(false);
+    ((SpriteRenderer) transform.FindChild("sprite").GetComponent(typeof (SpriteRenderer))).sprite = imgBotonInactivo;
   }
 
   public virtual void Main()

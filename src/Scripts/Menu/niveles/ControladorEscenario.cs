@@ -14,35 +14,29 @@ public class ControladorEscenario : MonoBehaviour
 
   public virtual void Start()
   {
-    this.numeros = new UnityScript.Lang.Array();
-    this.determinarLimites();
-    this.desbloquearEscenario();
+    numeros = new UnityScript.Lang.Array();
+    determinarLimites();
+    desbloquearEscenario();
   }
 
   public virtual void determinarLimites()
   {
-    this.circulos = ((Component) this).GetComponentsInChildren(typeof (Transform));
-    Component[] circulos = this.circulos;
-    int index = 0;
-    Component[] componentArray = circulos;
-    int length = componentArray.Length;
-    while (index < length)
+    circulos = GetComponentsInChildren(typeof (Transform));
+    foreach (Transform hijo in circulos)
     {
-      Transform hijo = (Transform) (object) componentArray[index];
-      ++index;
-      if ("circulo" == ((Object) hijo.gameObject).name)
-        this.numeros.Push((object) ((Circulo) (object) hijo.gameObject.GetComponent(typeof (Circulo))).numeroPantalla);
+      if ("circulo" == hijo.gameObject.name)
+        numeros.Push(((Circulo) hijo.gameObject.GetComponent(typeof (Circulo))).numeroPantalla);
     }
-    this.numeros.Sort();
-    this.limiteDesbloqueo = Boo.Lang.Runtime.RuntimeServices.UnboxInt32((object) this.numeros[0]);
+    numeros.Sort();
+    limiteDesbloqueo = (int) numeros[0];
   }
 
   public virtual void desbloquearEscenario()
   {
-    int num = PlayerPrefs.GetInt("current");
-    if (num < this.limiteDesbloqueo && num != 1000)
+    int current = PlayerPrefs.GetInt("current");
+    if (current < limiteDesbloqueo && current != 1000)
       return;
-    ((SpriteRenderer) (object) ((Component) ((Component) this).transform.FindChild("sprite")).GetComponent(typeof (SpriteRenderer))).sprite = this.imgDesbloqueada;
+    ((SpriteRenderer) transform.FindChild("sprite").GetComponent(typeof (SpriteRenderer))).sprite = imgDesbloqueada;
   }
 
   public virtual void Main()
