@@ -1,8 +1,5 @@
-using Boo.Lang.Runtime;
 using System;
-using System.Collections;
 using UnityEngine;
-using UnityScript.Lang;
 using Array = UnityScript.Lang.Array;
 
 [Serializable]
@@ -23,44 +20,36 @@ public class Constructor : MonoBehaviour
 	public virtual void Update()
 	{
 		if (controladorCamara.moverse) {
-			int num = 0;
-			IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(objetos);
+			int indice = 0;
 
-			while (enumerator.MoveNext()) {
-				GameObject gameObject = (GameObject)RuntimeServices.Coerce(enumerator.Current, typeof(GameObject));
+			foreach (GameObject objeto in objetos) {
+				if (objeto != null) {
+					bool adelante = transform.position.x - objeto.transform.position.x < 0;
+					GameObject hijo = (GameObject)hijos[indice];
 
-				if (gameObject != null) {
-					bool flag = transform.position.x - gameObject.transform.position.x < 0;
-					UnityRuntimeServices.Update(enumerator, gameObject);
-					GameObject gameObject2 = null;
-					gameObject2 = (GameObject)RuntimeServices.Coerce(hijos[num], typeof(GameObject));
-
-					if (flag) {
-						if (gameObject2.activeSelf)
-							gameObject2.SetActive(false);
-					} else if (!gameObject2.activeSelf)
-						gameObject2.SetActive(true);
+					if (adelante) {
+						if (hijo.activeSelf)
+							hijo.SetActive(false);
+					} else if (!hijo.activeSelf)
+						hijo.SetActive(true);
 				}
 
-				num++;
+				indice++;
 			}
 		}
 	}
 
 	public virtual void reconocerObjetos()
 	{
-		objetos = (Array)(System.Array)GameObject.FindGameObjectsWithTag("Item");
+		objetos = (Array)GameObject.FindGameObjectsWithTag("Item");
 
 		if (objetos.length != 0) {
-			int num = 0;
+			int indice = 0;
 			hijos = new Array(objetos.length - 1);
-			IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(objetos);
 
-			while (enumerator.MoveNext()) {
-				GameObject gameObject = (GameObject)RuntimeServices.Coerce(enumerator.Current, typeof(GameObject));
-				hijos[num] = gameObject.transform.FindChild("Objeto").gameObject;
-				UnityRuntimeServices.Update(enumerator, gameObject);
-				num++;
+			foreach (GameObject objeto in objetos) {
+				hijos[indice] = objeto.transform.FindChild("Objeto").gameObject;
+				indice++;
 			}
 		}
 	}

@@ -22,7 +22,7 @@ public class ControlCielo : MonoBehaviour
 
 	public virtual void FixedUpdate()
 	{
-		progreso += 2.0E-4f;
+		progreso += 0.0002f;
 		camara.camera.backgroundColor = Color.Lerp(colorInicio, colorFinal, progreso);
 	}
 

@@ -14,17 +14,15 @@ public class ControlGUI
 
 	public virtual void ocultar()
 	{
-		int y = 0;
 		Vector3 position = gui.transform.position;
-		position.y = y;
+		position.y = 0;
 		gui.transform.position = position;
 	}
 
 	public virtual void mostrar()
 	{
-		float y = 2.0689E+1f;
 		Vector3 position = gui.transform.position;
-		position.y = y;
+		position.y = 20.689f;
 		gui.transform.position = position;
 	}
 }

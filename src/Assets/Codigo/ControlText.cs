@@ -14,8 +14,7 @@ public class ControlText : MonoBehaviour
 	public virtual void resizeText()
 	{
 		int fontSize = guiText.fontSize;
-		int num = Screen.width * fontSize / 800;
-		guiText.fontSize = (int)Mathf.Round(num);
+		guiText.fontSize = Screen.width * fontSize / 800;
 
 		if (cambiarColorLetras)
 			guiText.color = Itinerario.colorLetras;

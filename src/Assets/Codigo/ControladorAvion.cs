@@ -28,13 +28,11 @@ public class ControladorAvion : MonoBehaviour
 		posicionCamaraInicial = camara.camera.orthographicSize;
 		posicionCamaraFinal = 15.0f;
 		transform.parent = camara.transform;
-		float num = -25.0f;
 		var localPosition = transform.localPosition;
-		localPosition.x = num;
+		localPosition.x = -25.0f;
 		transform.localPosition = localPosition;
-		float num2 = camara.camera.orthographicSize * 7 / 9;
 		localPosition = transform.localPosition;
-		localPosition.y = num2;
+		localPosition.y = camara.camera.orthographicSize * 7 / 9;
 		transform.localPosition = localPosition;
 
 		if (PlayerPrefs.GetInt("sonidos") == 1)
@@ -48,8 +46,7 @@ public class ControladorAvion : MonoBehaviour
 
 	public virtual void FixedUpdate()
 	{
-		float num = Time.time - tiempoInicial;
-		transform.Translate(((Vector2.right * Time.deltaTime * velocidad)));
+		transform.Translate(Vector2.right * Time.deltaTime * velocidad);
 
 		if (transform.localPosition.x >= -15.0f && !triggered) {
 			triggered = true;
@@ -60,7 +57,7 @@ public class ControladorAvion : MonoBehaviour
 	public virtual IEnumerator soltarMisiles()
 	{
 		foreach (Component misil in misiles) {
-			yield return new WaitForSeconds(3.69674E-3f);
+			yield return new WaitForSeconds(0.00369674f);
 			misil.gameObject.active = true;
 		}
 	}

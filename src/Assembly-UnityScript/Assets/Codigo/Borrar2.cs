@@ -7,7 +7,7 @@ public class Borrar2 : MonoBehaviour
 {
 	public virtual IEnumerator Start()
 	{
-		yield return new WaitForSeconds(1.0E+1f);
+		yield return new WaitForSeconds(10);
 		animation.Play();
 	}
 

@@ -24,7 +24,7 @@ public class Admob : MonoBehaviour
 		textoAnuncios = new GameObject();
 		DontDestroyOnLoad(textoAnuncios);
 		textoAnuncios.AddComponent(typeof(GUIText));
-		textoAnuncios.transform.localPosition = new Vector3(3.0E-1f, 3.0E-1f, 1);
+		textoAnuncios.transform.localPosition = new Vector3(0.3f, 0.3f, 1);
 	}
 
 	public virtual void Update()

@@ -1,8 +1,5 @@
-using Boo.Lang.Runtime;
 using System;
-using System.Collections;
 using UnityEngine;
-using UnityScript.Lang;
 using Array = UnityScript.Lang.Array;
 
 [Serializable]
@@ -18,7 +15,7 @@ public class Alerta
 	{
 		if (!inicializado) {
 			color = Color.white;
-			duracion = 5.0E-1f;
+			duracion = 0.5f;
 			size = 40;
 			inicializado = true;
 		}
@@ -31,7 +28,7 @@ public class Alerta
 	{
 		if (!inicializado) {
 			color = Color.white;
-			duracion = 5.0E-1f;
+			duracion = 0.5f;
 			size = 40;
 			inicializado = true;
 		}
@@ -45,7 +42,7 @@ public class Alerta
 	{
 		if (!inicializado) {
 			color = Color.white;
-			duracion = 5.0E-1f;
+			duracion = 0.5f;
 			size = 40;
 			inicializado = true;
 		}
@@ -60,7 +57,7 @@ public class Alerta
 	{
 		if (!inicializado) {
 			color = Color.white;
-			duracion = 5.0E-1f;
+			duracion = 0.5f;
 			size = 40;
 			inicializado = true;
 		}
@@ -74,37 +71,31 @@ public class Alerta
 
 	public virtual void alertar()
 	{
-		var gameObject = GameObject.Find("Alerta");
-		var gameObject2 = new GameObject("tmp");
-		GameObject tmp = (GameObject)UnityEngine.Object.Instantiate(gameObject, gameObject.transform.position, gameObject.transform.rotation);
-		EfectoAlerta efectoAlerta = (EfectoAlerta)tmp.GetComponent(typeof(EfectoAlerta));
+		var original = GameObject.Find("Alerta");
+		GameObject nuevaAlerta = (GameObject)UnityEngine.Object.Instantiate(original, original.transform.position, original.transform.rotation);
+		EfectoAlerta efectoAlerta = (EfectoAlerta)nuevaAlerta.GetComponent(typeof(EfectoAlerta));
 		efectoAlerta.duracion = duracion;
-		tmp.tag = "Alerta";
-		tmp.guiText.text = mensaje;
-		tmp.guiText.enabled = true;
-		tmp.guiText.color = color;
-		tmp.guiText.fontSize = size;
-		tmp.transform.parent = gameObject.transform.parent;
+		nuevaAlerta.tag = "Alerta";
+		nuevaAlerta.guiText.text = mensaje;
+		nuevaAlerta.guiText.enabled = true;
+		nuevaAlerta.guiText.color = color;
+		nuevaAlerta.guiText.fontSize = size;
+		nuevaAlerta.transform.parent = original.transform.parent;
 
-		Array array = (Array)(System.Array)GameObject.FindGameObjectsWithTag("Alerta");
-		string text = null;
-		tmp.name = RuntimeServices.op_Addition("alerta_", array.length);
+		Array alertas = (Array)GameObject.FindGameObjectsWithTag("Alerta");
+		string nombre = null;
+		nuevaAlerta.name = "alerta_" + alertas.length;
 
-		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(array);
-
-		while (enumerator.MoveNext()) {
-			GameObject gameObject3 = (GameObject)RuntimeServices.Coerce(enumerator.Current, typeof(GameObject));
-			text = gameObject3.name;
-			UnityRuntimeServices.Update(enumerator, gameObject3);
+		foreach (GameObject alerta in alertas) {
+			nombre = alerta.name;
 		}
 
-		var array2 = text.Split(new char[] { '_' });
-		text = array2[1];
-		float num = tmp.transform.localPosition.y + (size * 1.0E-1f) / 4.0E1f * (int.Parse(text) - 1);
-		Vector3 localPosition = tmp.transform.localPosition;
-		localPosition.y = num;
-		tmp.transform.localPosition = localPosition;
-		tmp.animation.Play();
-		UnityEngine.Object.Destroy(gameObject2);
+		var partes = nombre.Split(new char[] { '_' });
+		nombre = partes[1];
+		float posicionY = nuevaAlerta.transform.localPosition.y + (size * 0.1f) / 40f * (int.Parse(nombre) - 1);
+		Vector3 localPosition = nuevaAlerta.transform.localPosition;
+		localPosition.y = posicionY;
+		nuevaAlerta.transform.localPosition = localPosition;
+		nuevaAlerta.animation.Play();
 	}
 }

@@ -43,7 +43,7 @@ public class AnimatorPersonaje : MonoBehaviour
 	public virtual void Start()
 	{
 		var color = botonSaltar.guiTexture.color;
-		color.a = 3.0E-1f;
+		color.a = 0.3f;
 		botonSaltar.guiTexture.color = color;
 	}
 
@@ -93,14 +93,14 @@ public class AnimatorPersonaje : MonoBehaviour
 				//Pausa: Si el tiempo es igual a cero el juego esta pausado:
 				if (Time.timeScale == 1) {
 					var color2 = botonSaltar.guiTexture.color;
-					color2.a = 2.0E-1f;
+					color2.a = 0.2f;
 					botonSaltar.guiTexture.color = color2;
 					jumping = true;
 					saltar = true;
 				}
 			} else if (touch.phase == TouchPhase.Ended) {
 				var color = botonSaltar.guiTexture.color;
-				color.a = 3.0E-1f;
+				color.a = 0.3f;
 				botonSaltar.guiTexture.color = color;
 			}
 		}

@@ -34,47 +34,44 @@ public class ControladorPresentacion : MonoBehaviour
 	public virtual void crearCopia()
 	{
 		
-		GameObject find = GameObject.Find("Presentacion");
+		GameObject presentacion = GameObject.Find("Presentacion");
 		
 	}
 	
 	public virtual void explotarCabeza()
 	{
 		UnityEngine.Object.Destroy(zombie.animation);
-		GameObject find = GameObject.Find("parpadoDerecho");
-		GameObject find2 = GameObject.Find("parpadoIzquierdo");
-		UnityEngine.Object.Destroy(find);
-		UnityEngine.Object.Destroy(find2);
-		var componentsInChildren = cabeza.transform.GetComponentsInChildren(typeof(Transform));
+		GameObject parpadoDerecho = GameObject.Find("parpadoDerecho");
+		GameObject parpadoIzquierdo = GameObject.Find("parpadoIzquierdo");
+		UnityEngine.Object.Destroy(parpadoDerecho);
+		UnityEngine.Object.Destroy(parpadoIzquierdo);
+		var partesCabeza = cabeza.transform.GetComponentsInChildren(typeof(Transform));
 		float x = 0;
 		float y = 0;
 		float z = 0;
-		int hijo;
-		Component[] array;
-		int i;
-		for (hijo = 0; hijo < componentsInChildren.Length; hijo = hijo + 1)
+		for (int hijo = 0; hijo < partesCabeza.Length; hijo++)
 		{
-			if (componentsInChildren[hijo].name != "cabeza")
+			if (partesCabeza[hijo].name != "cabeza")
 			{
 				x = UnityEngine.Random.Range(-3500, 3500);
 				y = UnityEngine.Random.Range(1, 500);
 				z = UnityEngine.Random.Range(-2500, 2500);
-				componentsInChildren[hijo].rigidbody2D.AddForce(new Vector2(x, y));
-				componentsInChildren[hijo].rigidbody2D.AddTorque(z);
-				componentsInChildren[hijo].rigidbody2D.gravityScale = 3;
+				partesCabeza[hijo].rigidbody2D.AddForce(new Vector2(x, y));
+				partesCabeza[hijo].rigidbody2D.AddTorque(z);
+				partesCabeza[hijo].rigidbody2D.gravityScale = 3;
 			}
 		}
-		array = mandibula.transform.GetComponentsInChildren(typeof(Transform));
-		for (i = 0; i < array.Length; i++)
+		var partesMandibula = mandibula.transform.GetComponentsInChildren(typeof(Transform));
+		for (int i = 0; i < partesMandibula.Length; i++)
 		{
-			if (array[i].name != "mandibula1")
+			if (partesMandibula[i].name != "mandibula1")
 			{
 				x = UnityEngine.Random.Range(-3500, 3500);
 				y = UnityEngine.Random.Range(1, 500);
 				z = UnityEngine.Random.Range(-2500, 2500);
-				array[i].rigidbody2D.AddForce(new Vector2(x, y));
-				array[i].rigidbody2D.AddTorque(z);
-				array[i].rigidbody2D.gravityScale = 3;
+				partesMandibula[i].rigidbody2D.AddForce(new Vector2(x, y));
+				partesMandibula[i].rigidbody2D.AddTorque(z);
+				partesMandibula[i].rigidbody2D.gravityScale = 3;
 			}
 		}
 		UnityEngine.Object.Destroy(zombie, 2);
@@ -82,14 +79,13 @@ public class ControladorPresentacion : MonoBehaviour
 	
 	public virtual void crearAgujero(Vector3 posicion)
 	{
-		GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(agujeroBala, posicion, Quaternion.identity);
-		int num = 14;
-		var position = gameObject.transform.position;
-		position.z = num;
-		gameObject.transform.position = position;
-		ReproducirSonido.sonido(this.sonidoDisparo, transform.position);
-		((SpriteRenderer)gameObject.GetComponent(typeof(SpriteRenderer))).renderer.sortingLayerName = "gui";
-		UnityEngine.Object.Destroy(gameObject, 3);
+		GameObject agujero = (GameObject)UnityEngine.Object.Instantiate(agujeroBala, posicion, Quaternion.identity);
+		var position = agujero.transform.position;
+		position.z = 14;
+		agujero.transform.position = position;
+		ReproducirSonido.sonido(sonidoDisparo, transform.position);
+		((SpriteRenderer)agujero.GetComponent(typeof(SpriteRenderer))).sortingLayerName = "gui";
+		UnityEngine.Object.Destroy(agujero, 3);
 	}
 	
 	public virtual void Update()
@@ -100,8 +96,8 @@ public class ControladorPresentacion : MonoBehaviour
 			RaycastHit2D rayo = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(touch.position), Vector2.zero);
 			if (rayo.collider)
 			{
-				var g = rayo.collider.gameObject;
-				if (g.name == "miraTelescopica")
+				var objetoTocado = rayo.collider.gameObject;
+				if (objetoTocado.name == "miraTelescopica")
 				{
 					if (touch.phase == TouchPhase.Began)
 					{
@@ -125,7 +121,7 @@ public class ControladorPresentacion : MonoBehaviour
 				}
 				else
 				{
-					if (g.name == "botonShare")
+					if (objetoTocado.name == "botonShare")
 					{
 						if (touch.phase == TouchPhase.Ended)
 						{

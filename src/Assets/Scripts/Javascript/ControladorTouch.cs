@@ -124,27 +124,22 @@ public class ControladorTouch : MonoBehaviour
 		}
 		if (recuperarPosicion)
 		{
-			string a = tipoRecuperacion;
-			float x2;
-			var position2 = default(Vector3);
-			float x3;
-			var position3 = default(Vector3);
-			if (a == "left")
+			if (tipoRecuperacion == "left")
 			{
-				x2 = Mathf.Lerp(transform.position.x, limiteLeft + 1, tempRecuperarPosicion);
-				position2 = transform.position;
-				position2.x = x2;
-				transform.position = position2;
+				float x = Mathf.Lerp(transform.position.x, limiteLeft + 1, tempRecuperarPosicion);
+				var position = transform.position;
+				position.x = x;
+				transform.position = position;
 				tempRecuperarPosicion += 2 * Time.deltaTime;
 			}
 			else
 			{
-				if (a == "right")
+				if (tipoRecuperacion == "right")
 				{
-					x3 = Mathf.Lerp(transform.position.x, limiteRight - 1, tempRecuperarPosicion);
-					position3 = transform.position;
-					position3.x = x3;
-					transform.position = position3;
+					float x = Mathf.Lerp(transform.position.x, limiteRight - 1, tempRecuperarPosicion);
+					var position = transform.position;
+					position.x = x;
+					transform.position = position;
 					tempRecuperarPosicion += 2 * Time.deltaTime;
 				}
 				else

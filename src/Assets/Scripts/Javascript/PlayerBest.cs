@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using System;
 using UnityEngine;
 [Serializable]
@@ -18,17 +17,17 @@ public class PlayerBest : MonoBehaviour
 	
 	public virtual void determinarCartel()
 	{
-		int num = 0;
+		int suma = 0;
 		for (int i = 1; i <= 20; i++)
 		{
-			num += PlayerPrefs.GetInt(RuntimeServices.op_Addition("puntaje_nivel_", i));
+			suma += PlayerPrefs.GetInt("puntaje_nivel_" + i);
 		}
-		if (num == 0)
+		if (suma == 0)
 		{
 			((SpriteRenderer)GameObject.Find("playerBest").GetComponent(typeof(SpriteRenderer))).sprite = fondoTransparente;
 			return;
 		}
-		((TextMesh)GetComponent(typeof(TextMesh))).text = num.ToString();
+		((TextMesh)GetComponent(typeof(TextMesh))).text = suma.ToString();
 	}
 	
 	public virtual void Main()

@@ -21,8 +21,7 @@ public class Storm : MonoBehaviour
 	public virtual void crearEfecto()
 	{
 		animation.Play();
-		int num = UnityEngine.Random.Range(0, 5);
-		Invoke("crearEfecto", num);
+		Invoke("crearEfecto", UnityEngine.Random.Range(0, 5));
 	}
 	
 	public virtual void trueno()

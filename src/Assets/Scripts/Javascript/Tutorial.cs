@@ -54,20 +54,18 @@ public class Tutorial : MonoBehaviour
 		crearZombie();
 		transform.parent = camara.transform;
 		transform.localPosition = new Vector3(0, 0, 10);
-		Invoke("perderTutorial", (float)duracionMaxima);
+		Invoke("perderTutorial", duracionMaxima);
 		StartCoroutine("mostrarJump");
 		partes = GameObject.Find("PersonajeAnimado").transform.GetComponentsInChildren(typeof(Transform));
 	}
 	
-	public virtual void cambiarLayerPersonaje(string l)
+	public virtual void cambiarLayerPersonaje(string capa)
 	{
-		Component[] array = partes;
-		for (int i = 0; i < array.Length; i++)
+		for (int i = 0; i < partes.Length; i++)
 		{
-			var gameObject = array[i].gameObject;
-			if ((bool)((SpriteRenderer)gameObject.GetComponent(typeof(SpriteRenderer))))
+			if (partes[i].gameObject.GetComponent(typeof(SpriteRenderer)))
 			{
-				array[i].renderer.sortingLayerName = l;
+				partes[i].renderer.sortingLayerName = capa;
 			}
 		}
 	}
@@ -91,19 +89,14 @@ public class Tutorial : MonoBehaviour
 		{
 			textoCaja.SetActive(false);
 		}
-		Touch[] touches;
-		int i;
-		RaycastHit2D rayo;
-		GameObject g;
-		touches = Input.touches;
-		for (i = 0; i < touches.Length; i++)
+		Touch[] touches = Input.touches;
+		for (int i = 0; i < touches.Length; i++)
 		{
-			rayo = default(RaycastHit2D);
-			rayo = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(touches[i].position), Vector2.zero);
+			RaycastHit2D rayo = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(touches[i].position), Vector2.zero);
 			if (touches[i].phase == TouchPhase.Began && rayo.collider)
 			{
-				g = rayo.collider.gameObject;
-				if (g.name == "Objeto")
+				GameObject objetoTocado = rayo.collider.gameObject;
+				if (objetoTocado.name == "Objeto")
 				{
 					if (!etapaCaja)
 					{
@@ -116,7 +109,7 @@ public class Tutorial : MonoBehaviour
 				}
 				else
 				{
-					if (g.name == "zombieTutorial(Clone)")
+					if (objetoTocado.name == "zombieTutorial(Clone)")
 					{
 						if (!etapaZombie)
 						{
@@ -161,19 +154,13 @@ public class Tutorial : MonoBehaviour
 	public virtual System.Collections.IEnumerator mostrarJump()
 	{
 		yield return new WaitForSeconds(3);
-		var animation = fondoNegro.animation;
-		var animationState = animation["fondoTutorial"];
-		var speed = animationState.speed;
-		animationState.speed = speed / Time.timeScale;
+		fondoNegro.animation["fondoTutorial"].speed /= Time.timeScale;
 		fondoNegro.animation.Play("fondoTutorial");
 		yield return new WaitForSeconds(1);
 		tutorialComenzado = true;
 		textoJump.SetActive(true);
 		Time.timeScale = 0.0001f;
-		var animation2 = textoJump.animation;
-		var animationState2 = animation2["jump"];
-		var speed2 = animationState2.speed;
-		animationState2.speed = speed2 / Time.timeScale;
+		textoJump.animation["jump"].speed /= Time.timeScale;
 		textoJump.animation.Play("jump");
 	}
 	
@@ -183,10 +170,7 @@ public class Tutorial : MonoBehaviour
 		Time.timeScale = 0.0001f;
 		textoWeapon.SetActive(true);
 		((WeaponSwitch)botonWeapons.GetComponent(typeof(WeaponSwitch))).enabled = true;
-		var animation = textoWeapon.animation;
-		var animationState = animation["weapon"];
-		var speed = animationState.speed;
-		animationState.speed = speed / Time.timeScale;
+		textoWeapon.animation["weapon"].speed /= Time.timeScale;
 		textoWeapon.animation.Play("weapon");
 	}
 	
@@ -197,10 +181,7 @@ public class Tutorial : MonoBehaviour
 		{
 			textoCaja.SetActive(true);
 			Time.timeScale = 0.0001f;
-			var animation = textoCaja.animation;
-			var animationState = animation["objects"];
-			var speed = animationState.speed;
-			animationState.speed = speed / Time.timeScale;
+			textoCaja.animation["objects"].speed /= Time.timeScale;
 			textoCaja.animation.Play("objects");
 			((WeaponSwitch)botonWeapons.GetComponent(typeof(WeaponSwitch))).enabled = false;
 		}
@@ -213,10 +194,7 @@ public class Tutorial : MonoBehaviour
 			yield return new WaitForSeconds(3);
 			Time.timeScale = 0.0001f;
 			textoZombie.SetActive(true);
-			var animation = textoZombie.animation;
-			var animationState = animation["tapTheZombie"];
-			var speed = animationState.speed;
-			animationState.speed = speed / Time.timeScale;
+			textoZombie.animation["tapTheZombie"].speed /= Time.timeScale;
 			textoZombie.animation.Play("tapTheZombie");
 		}
 	}
@@ -225,10 +203,7 @@ public class Tutorial : MonoBehaviour
 	{
 		yield return new WaitForSeconds(1);
 		textoReady.SetActive(true);
-		var animation = textoReady.animation;
-		var animationState = animation["ready"];
-		var speed = animationState.speed;
-		animationState.speed = speed / Time.timeScale;
+		textoReady.animation["ready"].speed /= Time.timeScale;
 		textoReady.animation.Play("ready");
 		fondoNegro.animation["fondoTutorial"].normalizedTime = 1;
 		fondoNegro.animation["fondoTutorial"].speed = -1;
@@ -246,8 +221,8 @@ public class Tutorial : MonoBehaviour
 	{
 		if (!tutorialGanado)
 		{
-			var gameObject = (GameObject)UnityEngine.Object.Instantiate(pantallaPerder);
-			((TextMesh)gameObject.transform.FindChild("textoPantallaPerder").GetComponent(typeof(TextMesh))).text = "Please try again!";
+			var pantalla = (GameObject)UnityEngine.Object.Instantiate(pantallaPerder);
+			((TextMesh)pantalla.transform.FindChild("textoPantallaPerder").GetComponent(typeof(TextMesh))).text = "Please try again!";
 		}
 	}
 	

@@ -23,12 +23,12 @@ public class Zombie : MonoBehaviour
 	{
 		if (personajeAnimado != null)
 		{
-			float num = transform.position.x - personajeAnimado.transform.position.x;
-			if ((bool)anim)
+			float distancia = transform.position.x - personajeAnimado.transform.position.x;
+			if (anim)
 			{
 				if (atacar)
 				{
-					anim.SetFloat("distancia", num);
+					anim.SetFloat("distancia", distancia);
 				}
 				else
 				{
