@@ -1,5 +1,5 @@
-// Stand-in for the UnityScript and Boo runtimes that Unity ships for scripts compiled from UnityScript:
-// UnityScript.Lang.Array, UnityScript.Lang.UnityRuntimeServices and Boo.Lang.Runtime.RuntimeServices.
+// Stand-in for the UnityScript runtime that Unity ships for scripts compiled from UnityScript:
+// UnityScript.Lang.Array.
 // Only the members that the game calls. Not their makers' code.
 using System;
 using System.Collections;
@@ -45,21 +45,5 @@ namespace UnityScript.Lang
 		}
 
 		public IEnumerator GetEnumerator() { return elementos.ToArray().GetEnumerator(); }
-	}
-
-	public static class UnityRuntimeServices
-	{
-		public static IEnumerator GetEnumerator(object obj) { return ((IEnumerable)obj).GetEnumerator(); }
-		public static void Update(IEnumerator e, object newValue) { }
-	}
-}
-
-namespace Boo.Lang.Runtime
-{
-	public static class RuntimeServices
-	{
-		public static string op_Addition(string lhs, object rhs) { return lhs + rhs; }
-		public static object Coerce(object value, Type toType) { return value == null || toType.IsInstanceOfType(value) ? value : Convert.ChangeType(value, toType); }
-		public static int UnboxInt32(object o) { return Convert.ToInt32(o); }
 	}
 }

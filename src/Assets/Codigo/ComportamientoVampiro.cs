@@ -19,7 +19,7 @@ public class ComportamientoVampiro : MonoBehaviour
 		velocidadAtaqueX = 2;
 		velocidadAtaqueY = 1;
 		i = 0;
-		transform.position = new Vector3(transform.position.x, transform.position.y, (float)-20);
+		transform.position = new Vector3(transform.position.x, transform.position.y, -20);
 	}
 
 	public virtual void  FixedUpdate ()
@@ -30,9 +30,9 @@ public class ComportamientoVampiro : MonoBehaviour
 			transform.position = new Vector3(transform.position.x, transform.position.y-5, transform.position.z);
 		} else {
 			if (i < 300)
-				transform.Translate (new Vector3 (-velocidadAtaqueX, -velocidadAtaqueY, (float)0) * Time.deltaTime);
+				transform.Translate (new Vector3 (-velocidadAtaqueX, -velocidadAtaqueY, 0) * Time.deltaTime);
 			else
-				transform.Translate (new Vector3 (-velocidadAtaqueX, velocidadAtaqueY, (float)0) * Time.deltaTime);
+				transform.Translate (new Vector3 (-velocidadAtaqueX, velocidadAtaqueY, 0) * Time.deltaTime);
 			i++;
 		}
 	}

@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using System;
 using UnityEngine;
 
@@ -16,6 +15,6 @@ public class ContadorVidas : MonoBehaviour
 	public virtual void  Update ()
 	{
 		if (vidas != Itinerario.cantidadVidas)
-			(this.guiText as GUIText).text = "x " + Itinerario.cantidadVidas;
+			guiText.text = "x " + Itinerario.cantidadVidas;
 	}
 }

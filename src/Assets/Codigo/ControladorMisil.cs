@@ -43,8 +43,8 @@ public class ControladorMisil : MonoBehaviour
 			SpriteRenderer sr = (SpriteRenderer)GetComponent (typeof(SpriteRenderer));	//obtengo el spriterend
 
 			sr.enabled = false;													//apago misil
-			GameObject tmp = (GameObject)Instantiate (animacionExplosion, this.transform.position, Quaternion.identity);	//pongo animacion
-			tmp.transform.localScale = tmp.transform.localScale * 2;			//aumento la animacion
+			GameObject animacion = (GameObject)Instantiate (animacionExplosion, this.transform.position, Quaternion.identity);	//pongo animacion
+			animacion.transform.localScale = animacion.transform.localScale * 2;			//aumento la animacion
 			//quemar
 			GameObject fondo = GameObject.Find ("Foreground");					//destruyo el foreground en quema
 			if (fondo != null)

@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using System;
 using UnityEngine;
 
@@ -21,7 +20,7 @@ public class EncenderEnemigo : MonoBehaviour
 		contadorColor = 0;
 		prendido = true;//al inicializarse se prende
 
-		GameObject partes = ((GameObject)transform.parent.FindChild ("Partes").gameObject);		//tomo la colección de partes del zombie
+		GameObject partes = transform.parent.FindChild ("Partes").gameObject;		//tomo la colección de partes del zombie
 		todos = partes.transform.GetComponentsInChildren (typeof(Transform));					//obtengo objetos de la coleccion
 		((Zombie)transform.parent.gameObject.GetComponent (typeof(Zombie))).prendido = true;	//prendo al zombie
 		((Zombie)transform.parent.gameObject.GetComponent (typeof(Zombie))).atacar = false;	//evito atacar
@@ -40,9 +39,9 @@ public class EncenderEnemigo : MonoBehaviour
 					if (spr != null) {
 						Color min = Color.white;							//color inicial, no quemado
 						Color max = Color.black;							//color final, totalmente quemado
-						float tmp = contadorColor * Time.deltaTime;//guarda en temporal
-						if (tmp < 1)
-							spr.color = Color.Lerp (min, max, tmp);															//cambia el sprite gradualmente
+						float quemado = contadorColor * Time.deltaTime;
+						if (quemado < 1)
+							spr.color = Color.Lerp (min, max, quemado);															//cambia el sprite gradualmente
 						else{//si el color ya se acabo
 							fuego.Stop();
 						}

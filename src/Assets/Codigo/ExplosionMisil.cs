@@ -13,19 +13,19 @@ public class ExplosionMisil : MonoBehaviour
 		if (other.gameObject.tag == "Objeto") {								//movimiento de los objetos
 			float distancia = Vector2.Distance (this.transform.position, other.gameObject.transform.position) / 10;
 			//la division por 10 es para acercar los numeros un poco
-			GameObject tmp = other.gameObject;								//toma el objeto gameobject
-			Rigidbody2D r = (Rigidbody2D)tmp.GetComponent (typeof(Rigidbody2D));//obtengo el rigidbody2d
-			if (r) {														//si es rigidbody
+			GameObject objeto = other.gameObject;								//toma el objeto gameobject
+			Rigidbody2D cuerpo = (Rigidbody2D)objeto.GetComponent (typeof(Rigidbody2D));//obtengo el rigidbody2d
+			if (cuerpo) {														//si es rigidbody
 				float fuerzaX = intensidadExplosion / distancia;//me pierdo un poco por cancha
 				float fuerzaY = intensidadExplosion / distancia;
-				if (!(tmp.transform.position.x >= this.transform.position.x)) {//va para la derecha o izquierda
+				if (!(objeto.transform.position.x >= this.transform.position.x)) {//va para la derecha o izquierda
 					fuerzaX = -intensidadExplosion;
 				}
-				r.AddForce (new Vector2 (fuerzaX, fuerzaY * 3));			//por el 3 multiplico el vector, el angulo de lanzamiento es 3
-				int coefY = UnityEngine.Random.Range (300, 800);
-				r.AddTorque (coefY);										//simulo rotacion del objeto
-				if (tmp.transform.FindChild ("Fuego"))
-					((ParticleSystem)tmp.transform.FindChild ("Fuego").GetComponent (typeof(ParticleSystem))).Play ();
+				cuerpo.AddForce (new Vector2 (fuerzaX, fuerzaY * 3));			//por el 3 multiplico el vector, el angulo de lanzamiento es 3
+				int torque = UnityEngine.Random.Range (300, 800);
+				cuerpo.AddTorque (torque);										//simulo rotacion del objeto
+				if (objeto.transform.FindChild ("Fuego"))
+					((ParticleSystem)objeto.transform.FindChild ("Fuego").GetComponent (typeof(ParticleSystem))).Play ();
 			}
 		} else if (other.gameObject.tag == "ObjetoExplotable") {							//movimiento de los objetos	
 			if (other.gameObject.name == "Objeto")

@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using System;
 using UnityEngine;
 
@@ -18,24 +17,23 @@ public class ExplosionNapalm : MonoBehaviour
 			this.transform.parent = contenedor;
 			triggered = true;															//seteo que ya se exploto
 			for (int i = -10; i < 20; i++) {												//instancio 30 lanzallamas
-				GameObject tmp = (GameObject)Instantiate (this.gameObject, this.transform.position, this.transform.rotation);
+				GameObject lanzallamas = (GameObject)Instantiate (this.gameObject, this.transform.position, this.transform.rotation);
 
 				//uno todos los lanzallamas en un padre
-				tmp.transform.parent = contenedor;
+				lanzallamas.transform.parent = contenedor;
 
-				Destroy ((ExplosionNapalm)tmp.GetComponent (typeof(ExplosionNapalm)));		//destruyo el script del objeto tmp
-				Destroy ((SpriteRenderer)tmp.GetComponent (typeof(SpriteRenderer)));		//destruyo el spriterend
-				((ParticleSystem)tmp.GetComponent (typeof(ParticleSystem))).Play ();			//hago andar particulas
+				Destroy (lanzallamas.GetComponent (typeof(ExplosionNapalm)));		//destruyo el script del lanzallamas
+				Destroy (lanzallamas.GetComponent (typeof(SpriteRenderer)));		//destruyo el spriterend
+				((ParticleSystem)lanzallamas.GetComponent (typeof(ParticleSystem))).Play ();			//hago andar particulas
 				float prox = gameObject.transform.localPosition.x + i * .8f; 									//espaciado con el que lanzo los lanzallamas 			
-				Vector3 tmp2 = tmp.transform.localPosition;						//se lo signo a una mini variable
-				tmp2.x = prox;										//prox sera la proxima posición
-				tmp.transform.localPosition = tmp2;					//obtengo la nueva posición
-				int spawn_Z = -16;
-				tmp2 = tmp.transform.localPosition;									//asigno a una nueva variable
-				tmp2.z = spawn_Z;													//lo acomodo un poco para que no de miedo
-				tmp.transform.localPosition = tmp2;									//asigno la variable
+				Vector3 posicion = lanzallamas.transform.localPosition;						//se lo signo a una mini variable
+				posicion.x = prox;										//prox sera la proxima posición
+				lanzallamas.transform.localPosition = posicion;					//obtengo la nueva posición
+				posicion = lanzallamas.transform.localPosition;									//asigno a una nueva variable
+				posicion.z = -16;													//lo acomodo un poco para que no de miedo
+				lanzallamas.transform.localPosition = posicion;									//asigno la variable
 
-				tmp.AddComponent (typeof(DestruirNapalm));							//le agrego el script correspondiente a los lanzallamas nuevos
+				lanzallamas.AddComponent (typeof(DestruirNapalm));							//le agrego el script correspondiente a los lanzallamas nuevos
 			}
 			Destroy (this.gameObject);													//destruyo el lanzallamas
 		}

@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using System;
 using UnityEngine;
 
@@ -19,9 +18,9 @@ public class Objetivo : MonoBehaviour
 
 	public virtual void  Update ()
 	{
-		int tmp = objetivo - Score.score;
-		if (tmp > 0)
-			textoObjetivo.text = "you need : " + tmp;//seteo el texto
+		int faltante = objetivo - Score.score;
+		if (faltante > 0)
+			textoObjetivo.text = "you need : " + faltante;//seteo el texto
 		else
 			textoObjetivo.text = String.Empty;//si llego seteo el texto vacio
 	}

@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using System;
 using UnityEngine;
 
@@ -10,20 +9,20 @@ public class Score : MonoBehaviour
 {
 	[NonSerialized]
 	public static int score=0;
-	private int tmp;
+	private int scoreMostrado;
 
 	public virtual void  Start ()
 	{
 		score = 0;
-		tmp = score;
+		scoreMostrado = score;
 
 	}
 	
 	public virtual void  Update ()
 	{
-		if (score != tmp) {
+		if (score != scoreMostrado) {
 			this.gameObject.guiText.text = "SCORE : " + score;
-			tmp = score;
+			scoreMostrado = score;
 		}
 
 

@@ -7,10 +7,9 @@ public class ControladorMagias
 
     public ControladorMagias()
     {
-        ControladorMagias self_ = this;
-        self_.buscarPosiciones();
-        self_.determinarPosicion();
-        self_.instanciarMagia();
+        buscarPosiciones();
+        determinarPosicion();
+        instanciarMagia();
     }
 
     void buscarPosiciones()
@@ -26,14 +25,12 @@ public class ControladorMagias
 
     void instanciarMagia()
     {
-        UnityEngine.GameObject cohete = (UnityEngine.GameObject)UnityEngine.Resources.Load("Magia");
-        UnityEngine.GameObject gameObj = new UnityEngine.GameObject();
-        int posibilidA = UnityEngine.Random.Range(0,2);
-        if(posibilidA==1)
+        UnityEngine.GameObject prefabMagia = (UnityEngine.GameObject)UnityEngine.Resources.Load("Magia");
+        int posibilidad = UnityEngine.Random.Range(0,2);
+        if(posibilidad==1)
         {
-            magia = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(cohete,posicionMagia,UnityEngine.Quaternion.identity);
+            magia = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(prefabMagia,posicionMagia,UnityEngine.Quaternion.identity);
             magia.transform.parent = UnityEngine.GameObject.Find("ObjetosPantalla").transform;
         }
-        UnityEngine.Object.Destroy(gameObj);
     }
 }

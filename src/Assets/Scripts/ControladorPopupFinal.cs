@@ -1,18 +1,18 @@
 [System.Serializable]
 public class ControladorPopupFinal : UnityEngine.MonoBehaviour
 {
-    UnityEngine.GameObject t;
+    UnityEngine.GameObject mainMenu;
 
     public virtual void Start()
     {
-        t = UnityEngine.GameObject.Find("mainMenu");
+        mainMenu = UnityEngine.GameObject.Find("mainMenu");
         int sum=0;
         for(int i=1 ;i<=22;i++)
         {
             sum = sum + UnityEngine.PlayerPrefs.GetInt("puntaje_nivel_"+i);
         }
-        UnityEngine.Transform s = transform.FindChild("score");
-        s.GetComponent<UnityEngine.TextMesh>().text = "Your final score is : "+sum;
+        UnityEngine.Transform score = transform.FindChild("score");
+        score.GetComponent<UnityEngine.TextMesh>().text = "Your final score is : "+sum;
 
     }
 
@@ -29,7 +29,7 @@ public class ControladorPopupFinal : UnityEngine.MonoBehaviour
             {
                 if (hit.collider.name == "menu")
                 {
-                    this.t.GetComponent<UnityEngine.TextMesh>().text = "loading...";
+                    mainMenu.GetComponent<UnityEngine.TextMesh>().text = "loading...";
                     UnityEngine.Application.LoadLevel("Presentacion");
 
                 }

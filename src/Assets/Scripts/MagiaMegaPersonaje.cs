@@ -21,7 +21,7 @@ public class MagiaMegaPersonaje : MonoBehaviour
 		private float sizeFinal;
 		private float alturaPersonaje;
 		public static bool personajeBajando;
-		private object velocidadOriginal;
+		private float velocidadOriginal;
 		private float alturaSaltoOriginal;
 		
 		void Awake () {
@@ -97,7 +97,7 @@ public class MagiaMegaPersonaje : MonoBehaviour
 				alive = false;
 				personaje.transform.localScale = new Vector3 (1, 1, 1);
 				personaje.transform.localPosition = new Vector3 (-7, personaje.transform.localPosition.y, personaje.transform.localPosition.z);
-				animatorPersonaje.velocidadMaxima = (float)velocidadOriginal;
+				animatorPersonaje.velocidadMaxima = velocidadOriginal;
 				animatorPersonaje.alturaSalto = alturaSaltoOriginal;
 				Itinerario.personajeAgredible = true;
 				Itinerario.magia = "";

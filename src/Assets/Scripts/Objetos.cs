@@ -25,10 +25,10 @@ public class Objetos : MonoBehaviour {
 
 		if(transform.FindChild("Fuego")){
 
-			((ParticleSystem)((GameObject)transform.FindChild("Fuego").gameObject).GetComponent(typeof(ParticleSystem))).renderer.sortingLayerName = "Fuego";
+			((ParticleSystem)transform.FindChild("Fuego").gameObject.GetComponent(typeof(ParticleSystem))).renderer.sortingLayerName = "Fuego";
 
 			if(prendidoFuego)
-				((ParticleSystem)((GameObject)transform.FindChild("Fuego").gameObject).GetComponent(typeof(ParticleSystem))).Play();
+				((ParticleSystem)transform.FindChild("Fuego").gameObject.GetComponent(typeof(ParticleSystem))).Play();
 		}
 	}
 

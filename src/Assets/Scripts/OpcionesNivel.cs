@@ -47,12 +47,12 @@ public class OpcionesNivel : MonoBehaviour {
 	private GameObject nieveObjeto;
 	
 	public OpcionesNivel(){
-		this.nombrePantalla = String.Empty;
-		this.currentWeapon = "gun";
-		this.ratioEnemigos = 4;
-		this.puntajeUnaEstrella = 1000;
-		this.puntajeDosEstrellas = 2000;
-		this.puntajeTresEstrellas = 3000;
+		nombrePantalla = String.Empty;
+		currentWeapon = "gun";
+		ratioEnemigos = 4;
+		puntajeUnaEstrella = 1000;
+		puntajeDosEstrellas = 2000;
+		puntajeTresEstrellas = 3000;
 	}
 
 	public virtual void Awake(){
@@ -71,8 +71,8 @@ public class OpcionesNivel : MonoBehaviour {
 		nombreEscenario = GameObject.Find( "NombreEscenario" );
 		terrenoObjeto = GameObject.Find( "Terreno" );
 		tierraObjeto = GameObject.Find( "Tierra" );
-		terrenoObjeto.renderer.material.mainTexture = ( terreno as Texture );
-		tierraObjeto.renderer.material.mainTexture = ( tierra as Texture );
+		terrenoObjeto.renderer.material.mainTexture = terreno;
+		tierraObjeto.renderer.material.mainTexture = tierra;
 		Bonus.coloresClaros = cieloClaro;
 		if ( cieloClaro )
 			Itinerario.colorLetras = Color.black;
@@ -102,19 +102,19 @@ public class OpcionesNivel : MonoBehaviour {
 			GameObject posicionesGameObject = GameObject.Find( "PosicionesMagia" );
 			if ( posicionesGameObject != null )
 			{
-				ControladorMagias controladorMagia = new ControladorMagias(  );
+				new ControladorMagias();
 			}
 		}
 		if ( nieve )
 			nieveObjeto.SetActive( true );
 		if ( lluvia )
-			activarLluvia(  );
+			activarLluvia();
 		if ( tormenta )
 			storm.SetActive( true );
 		if ( tormentaLluvia )
 		{
 			storm.SetActive( true );
-			this.Invoke( "activarLluvia", 20f );
+			Invoke( "activarLluvia", 20f );
 		}
 		if ( niebla )
 			nieblaObjeto.SetActive( true );
@@ -124,7 +124,7 @@ public class OpcionesNivel : MonoBehaviour {
 		nombreEscenario.guiText.text = nombrePantalla;
 		( mainController.GetComponent( typeof(Spawn) ) as Spawn ).enemigos = enemigos;
 		personaje.audio.clip = musicaPantalla;
-		this.determinarAmmo(  );
+		determinarAmmo();
 		( mainController.GetComponent( typeof(Itinerario) ) as Itinerario ).puntajeUnaEstrella = puntajeUnaEstrella;
 		( mainController.GetComponent( typeof(Itinerario) ) as Itinerario ).puntajeDosEstrellas = puntajeDosEstrellas;
 		( mainController.GetComponent( typeof(Itinerario) ) as Itinerario ).puntajeTresEstrellas = puntajeTresEstrellas;

@@ -19,39 +19,39 @@ public class Personaje : MonoBehaviour {
 	
 	private bool triggered;
 	
-	private GameObject tmp;
+	private GameObject objetosTemporales;
 	
 	public virtual void Awake(){
 		camara = GameObject.Find( "Main Camera" );
-		tmp = GameObject.Find( "ObjetosPantalla" );
-		tmp = ( Instantiate( tmp, ( tmp.transform.position ), tmp.transform.rotation ) as GameObject );
-		( tmp as Object ).name = "ObjetosTemporales";
-		tmp.SetActive( false );
+		objetosTemporales = GameObject.Find( "ObjetosPantalla" );
+		objetosTemporales = ( Instantiate( objetosTemporales, objetosTemporales.transform.position, objetosTemporales.transform.rotation ) as GameObject );
+		objetosTemporales.name = "ObjetosTemporales";
+		objetosTemporales.SetActive( false );
 	}
 	
 	public virtual void Start(){
-		transform.position = new Vector3(( - 4 ), ( - 1.196119f ), ( 12 ) );
+		transform.position = new Vector3( -4, -1.196119f, 12 );
 		triggered = false;
-		posicionInicial = ( - 7 );
+		posicionInicial = -7;
 		alive = true;
 		motivoPerder = "you lost!";
-		controladorAnimator = ( ( ( transform.FindChild( "PersonajeAnimado" ) as Transform ).gameObject.GetComponent( typeof(AnimatorPersonaje) ) as AnimatorPersonaje ) );
+		controladorAnimator = ( transform.FindChild( "PersonajeAnimado" ).gameObject.GetComponent( typeof(AnimatorPersonaje) ) as AnimatorPersonaje );
 	}
 	
 	public virtual void FixedUpdate(){
 	}
 	
 	public virtual void Update(){
-		this.velocidadRecuperacion = ( camara.camera.orthographicSize * 2.5f ) / 9;
-		if ( ( transform.parent as Object ) == ( camara.transform as Object ) )
+		velocidadRecuperacion = ( camara.camera.orthographicSize * 2.5f ) / 9;
+		if ( transform.parent == camara.transform )
 			if ( transform.localPosition.x < ( posicionInicial - 0.5f ) || ! ( transform.localPosition.x <= ( posicionInicial + 0.5f ) ) )
 				if ( ! ( transform.localPosition.x >= posicionInicial ) )
-					transform.Translate( new Vector3(this.velocidadRecuperacion, 0, 0 ) * Time.deltaTime );
+					transform.Translate( new Vector3(velocidadRecuperacion, 0, 0 ) * Time.deltaTime );
 				else if ( ! ( transform.localPosition.x <= posicionInicial ) )
-					transform.Translate( new Vector3(( - this.velocidadRecuperacion * 3 ), 0, 0 ) * Time.deltaTime );
+					transform.Translate( new Vector3(-velocidadRecuperacion * 3, 0, 0 ) * Time.deltaTime );
 		if ( Itinerario.vida <= 0 )
 		{
-			this.setearMotivoPerder( "you have been killed" );
+			setearMotivoPerder( "you have been killed" );
 			StartCoroutine("die");
 		}
 	}
@@ -72,16 +72,16 @@ public class Personaje : MonoBehaviour {
 
 	public virtual void nuevaPantallaPerder(){
 		GameObject pantallaPerderLocal = ( Instantiate( pantallaPerder ) as GameObject );
-		( ( pantallaPerderLocal.transform.FindChild( "textoPantallaPerder" ) as Transform ).GetComponent( typeof(TextMesh) ) as TextMesh ).text = motivoPerder;
+		( pantallaPerderLocal.transform.FindChild( "textoPantallaPerder" ).GetComponent( typeof(TextMesh) ) as TextMesh ).text = motivoPerder;
 		if ( Itinerario.cantidadVidas <= 0 )
 			( pantallaPerderLocal.GetComponent( typeof(ControladorPantallaPerder) ) as ControladorPantallaPerder ).botones = true;
 	}
 	
 	public virtual void OnTriggerEnter2D(Collider2D other){
-		if ( ( other.gameObject as Object ).name == "Plataforma" && ! triggered && ! Itinerario.nivelTerminado )
+		if ( other.gameObject.name == "Plataforma" && ! triggered && ! Itinerario.nivelTerminado )
 		{
 			triggered = true;
-			this.setearMotivoPerder( "you have fallen" );
+			setearMotivoPerder( "you have fallen" );
 			StartCoroutine("die");
 		}
 	}
@@ -93,8 +93,8 @@ public class Personaje : MonoBehaviour {
 	public virtual void spawn(){
 		GameObject objetos = GameObject.FindGameObjectWithTag( "ObjetosPantalla" );
 		Destroy( objetos );
-		GameObject nuevoPadre = ( Instantiate( tmp, ( tmp.transform.position ), tmp.transform.rotation ) as GameObject );
-		( nuevoPadre as Object ).name = "ObjetosPantalla";
+		GameObject nuevoPadre = ( Instantiate( objetosTemporales, objetosTemporales.transform.position, objetosTemporales.transform.rotation ) as GameObject );
+		nuevoPadre.name = "ObjetosPantalla";
 		nuevoPadre.tag = "ObjetosPantalla";
 		nuevoPadre.SetActive( true );
 		GameObject constructor = GameObject.Find( "Constructor" );
@@ -154,7 +154,7 @@ public class Personaje : MonoBehaviour {
 		{
 			Destroy( enemigo );
 		}
-		int posicionX = ( - 7 );
+		int posicionX = -7;
 		Vector3 vectorLocal = transform.localPosition;
 		vectorLocal.x = posicionX;
 		transform.localPosition = vectorLocal;

@@ -165,9 +165,8 @@ public class WeaponSwitch : MonoBehaviour {
 					botonActivo = false;
 					ReproducirSonido.sonido(sonidoSwitch,camara.transform.position);
 					if(!pantallaActiva){
-						GameObject logroInstance;
-						logroInstance = (GameObject) Instantiate(pantallaWeapons);
-						logroInstance.name = "pantallaWeapons";
+						GameObject pantallaInstance = (GameObject) Instantiate(pantallaWeapons);
+						pantallaInstance.name = "pantallaWeapons";
 						pantallaActiva = true;
 						guiTexture.texture = botonHover;
 					}else if(pantallaActiva){

@@ -25,9 +25,9 @@ public class ControladorBonus : MonoBehaviour {
 	}
 	
 	public virtual void Start(){
-		Transform tmpPalabra = ( transform.FindChild( "palabraBonus" ) as Transform );
-		Transform tmpTexto = ( transform.FindChild( "textoBonus" ) as Transform );
-		Transform tmpPuntosBonus = ( transform.FindChild( "textoCantidadPuntosBonus" ) as Transform );
+		Transform tmpPalabra = transform.FindChild( "palabraBonus" );
+		Transform tmpTexto = transform.FindChild( "textoBonus" );
+		Transform tmpPuntosBonus = transform.FindChild( "textoCantidadPuntosBonus" );
 		Color colorFuerte;
 		Color colorDebil;
 		if ( Bonus.coloresClaros )
@@ -46,17 +46,15 @@ public class ControladorBonus : MonoBehaviour {
 		tmpPalabra.renderer.sortingLayerName = "popup";
 		tmpTexto.renderer.sortingLayerName = "popup";
 		tmpPuntosBonus.renderer.sortingLayerName = "popup";
-		int contador = Bonus.contador;
-		int repeticion = Bonus.repeticion;
-		int puntos = ( ( Bonus.contador * ( ( Bonus )( main.GetComponent( typeof(Bonus) ) as Bonus ) ).puntajeBonus ) * Bonus.repeticion );
+		int puntos = Bonus.contador * ( main.GetComponent( typeof(Bonus) ) as Bonus ).puntajeBonus * Bonus.repeticion;
 		palabras = ( (string[]) new UnityScript.Lang.Array(3).ToBuiltin( typeof(string) ) );
-		transform.parent = GameObject.Find( "Main Camera" ).gameObject.transform;
-		transform.localPosition = new Vector3(( - 1 ), ( - 5 ), 1);
-		( tmpTexto.GetComponent( typeof(TextMesh) ) as TextMesh ).text = ( "Bonus x" + Bonus.repeticion );
-		this.grupoPalabras(  );
-		( tmpPuntosBonus.GetComponent( typeof(TextMesh) ) as TextMesh ).text = ( "+" + puntos );
+		transform.parent = GameObject.Find( "Main Camera" ).transform;
+		transform.localPosition = new Vector3( -1, -5, 1 );
+		( tmpTexto.GetComponent( typeof(TextMesh) ) as TextMesh ).text = "Bonus x" + Bonus.repeticion;
+		grupoPalabras();
+		( tmpPuntosBonus.GetComponent( typeof(TextMesh) ) as TextMesh ).text = "+" + puntos;
 		random = Random.Range( 0, 3 );
-		palabra = (string)palabras[random];
+		palabra = palabras[random];
 		( tmpPalabra.GetComponent( typeof(TextMesh) ) as TextMesh ).text = palabra;
 		Score.score += puntos;
 		animation.Play( );

@@ -9,7 +9,7 @@ public class ActivarParticulas : MonoBehaviour {
 	}
 	
 	public virtual void Update(){
-		float distancia = Vector2.Distance(( (Vector2) personaje.transform.position ), ( (Vector2) transform.position ) );
+		float distancia = Vector2.Distance( personaje.transform.position, transform.position );
 		ParticleSystem particulas = ( GetComponent( typeof(ParticleSystem) ) as ParticleSystem );
 		if ( ! ( distancia >= 40 ) )
 		{

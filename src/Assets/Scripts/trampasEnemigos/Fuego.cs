@@ -9,25 +9,25 @@ public class Fuego : MonoBehaviour {
 	public  bool agredir;
 	
 	public  Fuego(){
-		this.agredir = true;
+		agredir = true;
 	}
 	
 	public virtual void OnTriggerEnter2D(Collider2D other)
 	{
-		if ( this.agredir && ( other.gameObject as Object ).name == "Personaje" )
+		if ( agredir && other.gameObject.name == "Personaje" )
 		{
 			GameObject.Find( "Filtro" ).SendMessage("activarEfecto");
 			Itinerario.vida -= poderAgresion;
-			ReproducirSonido.sonido( sonidoPerderVidaPersonaje, ( transform.position ) );
-			StartCoroutine("prenderFuegoPersonaje", (other.gameObject as object));
+			ReproducirSonido.sonido( sonidoPerderVidaPersonaje, transform.position );
+			StartCoroutine("prenderFuegoPersonaje", other.gameObject);
 		}
 	}
 
 	public virtual IEnumerator prenderFuegoPersonaje(GameObject personaje){
-		Transform fuego = ( ( ( personaje.gameObject.transform.FindChild( "PersonajeAnimado" ) as Transform ).transform.FindChild( "Fuego" ) as Transform ) );
-		( ( fuego as Transform ).GetComponent( typeof(ParticleSystem) ) as ParticleSystem ).Play( );
+		Transform fuego = personaje.transform.FindChild( "PersonajeAnimado" ).FindChild( "Fuego" );
+		( fuego.GetComponent( typeof(ParticleSystem) ) as ParticleSystem ).Play( );
 		yield return new WaitForSeconds( 2 );
-		( ( fuego as Transform ).GetComponent( typeof(ParticleSystem) ) as ParticleSystem ).Stop( );
+		( fuego.GetComponent( typeof(ParticleSystem) ) as ParticleSystem ).Stop( );
 	}
 	
 	public  virtual void Main(){
