@@ -46,8 +46,8 @@ public class ControladorPantallaPerder : MonoBehaviour {
 		StartCoroutine("mostrarIntersticial", animation["pantallaPerder"].length*Time.timeScale);
 	}
 	
-	public virtual IEnumerator mostrarIntersticial(object t) {
-		yield return new WaitForSeconds((float)t);
+	public virtual IEnumerator mostrarIntersticial(float espera) {
+		yield return new WaitForSeconds(espera);
 		StartAppHandler.mostrarIntersticial();
 	}
 	

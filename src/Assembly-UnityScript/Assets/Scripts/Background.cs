@@ -39,17 +39,17 @@ public class Background : MonoBehaviour
 
 	public virtual void crearFondos()
 	{
-		var gameObject = transform.FindChild("sprite").gameObject;
-		var localScale = gameObject.transform.localScale;
-		float x = ((SpriteRenderer)gameObject.GetComponent(typeof(SpriteRenderer))).sprite.bounds.size.x;
-		float num = gameObject.transform.localScale.x * x;
+		var sprite = transform.FindChild("sprite").gameObject;
+		var localScale = sprite.transform.localScale;
+		float x = ((SpriteRenderer)sprite.GetComponent(typeof(SpriteRenderer))).sprite.bounds.size.x;
+		float ancho = sprite.transform.localScale.x * x;
 
 		for (int i = -repeticionAtras; i <= repeticionAdelante; i++) {
 			if (i != 0) {
-				GameObject gameObject2 = (GameObject)Instantiate(gameObject, Vector3.zero, Quaternion.identity);
-				gameObject2.transform.parent = transform;
-				gameObject2.transform.localScale = localScale;
-				gameObject2.transform.localPosition = new Vector3(num * i, gameObject.transform.localPosition.y, gameObject.transform.localPosition.z);
+				GameObject copia = (GameObject)Instantiate(sprite, Vector3.zero, Quaternion.identity);
+				copia.transform.parent = transform;
+				copia.transform.localScale = localScale;
+				copia.transform.localPosition = new Vector3(ancho * i, sprite.transform.localPosition.y, sprite.transform.localPosition.z);
 			}
 		}
 	}

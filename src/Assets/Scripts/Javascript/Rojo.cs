@@ -11,8 +11,8 @@ public class Rojo : MonoBehaviour
 	
 	public virtual void Start()
 	{
-		var array = GameObject.FindGameObjectsWithTag("rojo");
-		if (array.Length != 1)
+		var rojos = GameObject.FindGameObjectsWithTag("rojo");
+		if (rojos.Length != 1)
 		{
 			UnityEngine.Object.Destroy(gameObject);
 		}
