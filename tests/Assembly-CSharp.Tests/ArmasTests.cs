@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 13: rockets and napalm.
+// Rockets and napalm.
 public class ArmasTests
 {
 	[Fact]
@@ -78,7 +78,7 @@ public class ArmasTests
 	}
 }
 
-// Job 14: choosing weapons, their ammo and the low ammo alerts.
+// Choosing weapons, their ammo and the low ammo alerts.
 public class WeaponSwitchTests
 {
 	static int Alertas(string texto)

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 12: shooting with the gun and the machine gun, by touch and by mouse.
+// Shooting with the gun and the machine gun, by touch and by mouse.
 public class DisparosTests
 {
 	internal static T Arma<T>(string arma, int balas) where T : Component

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 24: the scenery and the old menus.
+// The scenery and the old menus.
 public class EscenarioTests
 {
 	[Fact]

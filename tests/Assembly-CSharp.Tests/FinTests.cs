@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 21 to 23: the level's end, the tutorial and the final scene.
+// The level's end, the tutorial and the final scene.
 public class FinTests
 {
 	// Reaches the end of the level with that score; returns the end screen.

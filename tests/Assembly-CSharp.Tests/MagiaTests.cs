@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 18: the magic box and its magics.
+// The magic box and its magics.
 public class MagiaTests
 {
 	static GameObject Nivel()

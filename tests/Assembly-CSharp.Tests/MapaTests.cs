@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 6 to 8: links, share and rate; the level map; the level popup.
+// Links, share and rate; the level map; the level popup.
 public class MapaTests
 {
 	[Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 1 to 8: the splash, the menu and the level map.
+// The splash, the menu and the level map.
 public class MenuTests
 {
 	// The menu's camera with its scripts, the settings buttons and the map's limits.

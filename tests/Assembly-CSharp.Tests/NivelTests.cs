@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 9 and 10: a level's setup; running and jumping.
+// A level's setup; running and jumping.
 public class NivelTests
 {
 	[Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 15 to 17: pickups, the bonus, death and checkpoints.
+// Pickups, the bonus, death and checkpoints.
 public class PartidaTests
 {
 	static GameObject Personaje { get { return GameObject.Find("Personaje"); } }

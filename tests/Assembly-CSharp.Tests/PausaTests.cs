@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 19 and 20: the pause and the HUD.
+// The pause and the HUD.
 public class PausaTests
 {
 	static GameObject Pausa()

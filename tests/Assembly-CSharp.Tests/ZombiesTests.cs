@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 11: zombies, bats and their spawning.
+// Zombies, bats and their spawning.
 public class ZombiesTests
 {
 	internal static GameObject Zombie(string nombre, float x, float y)
