@@ -14,7 +14,9 @@ public class ContadorVidas : MonoBehaviour
 
 	public virtual void  Update ()
 	{
-		if (vidas != Itinerario.cantidadVidas)
+		if (vidas != Itinerario.cantidadVidas) {
 			guiText.text = "x " + Itinerario.cantidadVidas;
+			vidas = Itinerario.cantidadVidas;
+		}
 	}
 }
