@@ -19,7 +19,7 @@ public class ExplosionMisil : MonoBehaviour
 				float fuerzaX = intensidadExplosion / distancia;//me pierdo un poco por cancha
 				float fuerzaY = intensidadExplosion / distancia;
 				if (!(objeto.transform.position.x >= this.transform.position.x)) {//va para la derecha o izquierda
-					fuerzaX = -intensidadExplosion;
+					fuerzaX = -fuerzaX;
 				}
 				cuerpo.AddForce (new Vector2 (fuerzaX, fuerzaY * 3));			//por el 3 multiplico el vector, el angulo de lanzamiento es 3
 				int torque = UnityEngine.Random.Range (300, 800);
