@@ -39,8 +39,10 @@ public class ContadorBalas : MonoBehaviour
 			text = WeaponSwitch.gunAmmo.ToString ();
 		}
 		
-		if (WeaponSwitch.gunAmmo > 3)
+		if (WeaponSwitch.gunAmmo > 3) {
 			guiText.color = Color.white;
+			instanciado = false;
+		}
 	}
 
 	public virtual void  lowAmmo ()
