@@ -5,14 +5,17 @@ public class RecargaVida : MonoBehaviour {
 	public AudioClip sonidoRecargaVida;
 	public int cantidadVida;
 	
+	bool triggered;
+	
 	public virtual void Start()
 	{
 		((TextMesh)transform.FindChild("cantidadVida").GetComponent(typeof(TextMesh))).text = "+"+cantidadVida;
 	}
 	
 	public virtual void OnTriggerEnter2D(Collider2D other) {
-		if(other.name == "Personaje")
+		if(other.name == "Personaje" && !triggered)
 		{
+			triggered = true;
 			animation.Play();
 			ReproducirSonido.sonido(sonidoRecargaVida, transform.position);
 			if(Itinerario.vida + cantidadVida <= 100) {
