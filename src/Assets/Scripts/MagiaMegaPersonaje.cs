@@ -95,6 +95,7 @@ public class MagiaMegaPersonaje : MonoBehaviour
 		public void destruirMagia ()
 		{
 				alive = false;
+				enabled = false;//FixedUpdate no la vuelve a llamar antes de destruirse
 				personaje.transform.localScale = new Vector3 (1, 1, 1);
 				personaje.transform.localPosition = new Vector3 (-7, personaje.transform.localPosition.y, personaje.transform.localPosition.z);
 				animatorPersonaje.velocidadMaxima = velocidadOriginal;
